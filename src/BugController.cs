@@ -1,0 +1,245 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// A germ that walks in a straight line across the field. Bullets lower its blood, and touching the
+/// castle counts as an escape.
+/// </summary>
+public class BugController : MonoBehaviour
+{
+	private float blood = 100f;
+
+	private float time;
+
+	private float angle1;
+
+	private float angle2;
+
+	public bool isBoss = false;
+
+	public GameObject bloodObj;
+
+	public GameObject fireworksPrefab;
+
+	private int lastSound1 = -1;
+
+	private int lastSound2 = -1;
+
+	private void Start()
+	{
+		foreach (Transform transform in base.transform)
+		{
+			bool flag = transform.name == "bug_blood";
+			if (flag)
+			{
+				this.bloodObj = transform.gameObject;
+				break;
+			}
+		}
+		Hashtable hashtable = new Hashtable();
+		// The target x mirrors the spawn x, so the germ walks the whole width, from bugBeginX to
+		// -bugBeginX.
+		hashtable.Add("x", -GameMainUtil.bugBeginX);
+		this.time = 20f;
+		bool flag2 = this.isBoss;
+		if (flag2)
+		{
+			this.time = 30f;
+			// The integer Range excludes its upper bound, so num is 1 to 3 and the boss intro
+			// sound plays one time in three.
+			int num = UnityEngine.Random.Range(1, 4);
+			bool flag3 = num == 2;
+			if (flag3)
+			{
+				AudioController.Play(29);
+			}
+			// This tween moves only y, to the y the boss already has. It changes nothing visible
+			// and just calls playBossSound after 5 seconds.
+			Hashtable hashtable2 = new Hashtable();
+			hashtable2.Add("y", this.gameObject.transform.localPosition.y);
+			hashtable2.Add("time", 5f);
+			hashtable2.Add("oncomplete", "playBossSound");
+			iTween.MoveTo(this.transform.gameObject, hashtable2);
+		}
+		else
+		{
+			// num2 is 0 to 17, but only 0 to 5 play a sound, so about one regular germ in three
+			// speaks on arrival.
+			int num2 = UnityEngine.Random.Range(0, 18);
+			while (num2 == this.lastSound1)
+			{
+				num2 = UnityEngine.Random.Range(0, 18);
+			}
+			bool flag4 = num2 == 0;
+			if (flag4)
+			{
+				AudioController.Play(27);
+			}
+			else
+			{
+				bool flag5 = num2 == 1;
+				if (flag5)
+				{
+					AudioController.Play(28);
+				}
+				else
+				{
+					bool flag6 = num2 == 2;
+					if (flag6)
+					{
+						AudioController.Play(38);
+					}
+					else
+					{
+						bool flag7 = num2 == 3;
+						if (flag7)
+						{
+							AudioController.Play(42);
+						}
+						else
+						{
+							bool flag8 = num2 == 4;
+							if (flag8)
+							{
+								AudioController.Play(36);
+							}
+							else
+							{
+								bool flag9 = num2 == 5;
+								if (flag9)
+								{
+									AudioController.Play(37);
+								}
+							}
+						}
+					}
+				}
+			}
+			this.lastSound1 = num2;
+		}
+		hashtable.Add("time", this.time);
+		hashtable.Add("easetype", iTween.EaseType.linear);
+		iTween.MoveTo(this.transform.gameObject, hashtable);
+	}
+
+	/// <summary>
+	/// Second step of the boss sound chain: sound 41 now, and the same no-op y tween calls
+	/// playBossSound2 3 seconds later.
+	/// </summary>
+	private void playBossSound()
+	{
+		AudioController.Play(41);
+		Hashtable hashtable = new Hashtable();
+		hashtable.Add("y", this.gameObject.transform.localPosition.y);
+		hashtable.Add("time", 3f);
+		hashtable.Add("oncomplete", "playBossSound2");
+		iTween.MoveTo(this.transform.gameObject, hashtable);
+	}
+
+	private void playBossSound2()
+	{
+		AudioController.Play(40);
+	}
+
+	private void Update()
+	{
+		// Germs freeze whenever GameState is not 1 and carry on from where they were when it
+		// returns to 1.
+		bool flag = GameMainUtil.GameState != 1;
+		if (flag)
+		{
+			iTween.Pause(this.gameObject);
+		}
+		else
+		{
+			iTween.Resume(this.gameObject);
+		}
+	}
+
+	private void OnTriggerEnter2D(Collider2D col)
+	{
+		// On reaching either castle tag, the germ counts an escape, leaves fireworks, removes
+		// itself and sets the timer's fail flag.
+		bool flag = col.gameObject.tag == "castle" || col.gameObject.tag == "castle2";
+		if (flag)
+		{
+			TimeHandler component = GameObject.Find("Time").GetComponent<TimeHandler>();
+			GameMainUtil.failTime++;
+			GameObject gameObject = UnityEngine.Object.Instantiate(this.fireworksPrefab, base.transform.localPosition, new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+			iTween.Pause(this.transform.gameObject);
+			UnityEngine.Object.Destroy(this.transform.gameObject);
+			component.fail = true;
+		}
+		else
+		{
+			bool flag2 = col.gameObject.tag == "bullet";
+			if (flag2)
+			{
+				bool flag3 = this.isBoss;
+				if (flag3)
+				{
+					// Blood starts at 100, so a boss needs 5 hits and a normal germ needs 2.
+					this.blood -= 20f;
+				}
+				else
+				{
+					this.blood -= 50f;
+				}
+				bool flag4 = this.blood <= 0f;
+				if (flag4)
+				{
+					GameObject gameObject2 = UnityEngine.Object.Instantiate(this.fireworksPrefab, base.transform.localPosition, new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+					iTween.Pause(this.transform.gameObject);
+					UnityEngine.Object.Destroy(this.transform.gameObject);
+					GameMainUtil.BugDestoried++;
+					GameMainUtil.audioController.playBuggo();
+					// Only 0 to 3 play an extra voice, so about one kill in three gets one on top
+					// of playBuggo.
+					int num = UnityEngine.Random.Range(0, 12);
+					while (num == this.lastSound2)
+					{
+						num = UnityEngine.Random.Range(0, 12);
+					}
+					bool flag5 = num == 0;
+					if (flag5)
+					{
+						AudioController.Play(43);
+					}
+					else
+					{
+						bool flag6 = num == 1;
+						if (flag6)
+						{
+							AudioController.Play(44);
+						}
+						else
+						{
+							bool flag7 = num == 2;
+							if (flag7)
+							{
+								AudioController.Play(45);
+							}
+							else
+							{
+								bool flag8 = num == 3;
+								if (flag8)
+								{
+									AudioController.Play(30);
+								}
+							}
+						}
+					}
+					this.lastSound2 = num;
+				}
+				else
+				{
+					this.bloodObj.transform.localScale = new Vector3(this.bloodObj.transform.localScale.x * this.blood / 100f, this.bloodObj.transform.localScale.y, this.bloodObj.transform.localScale.z);
+				}
+				// The bullet is destroyed by any germ it touches, whether or not the hit kills.
+				iTween.Pause(col.transform.gameObject);
+				UnityEngine.Object.Destroy(col.transform.gameObject);
+			}
+		}
+	}
+}

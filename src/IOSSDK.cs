@@ -1,0 +1,87 @@
+using UnityEngine;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Static wrappers for functions exported by the iOS native layer. Each wrapper skips the call in
+/// the macOS editor, where these symbols cannot be resolved.
+/// </summary>
+public class IOSSDK : MonoBehaviour
+{
+	/// <summary>
+	/// "__Internal" binds to symbols linked into the iOS player binary itself, not to a separate
+	/// library.
+	/// </summary>
+	[DllImport("__Internal")]
+	private static extern void iosBluetoothInit();
+
+	[DllImport("__Internal")]
+	private static extern void iosBluetoothCheck();
+
+	[DllImport("__Internal")]
+	private static extern void iosGetBrushID();
+
+	[DllImport("__Internal")]
+	private static extern void iosAreaCheck(int type, int mode);
+	
+	[DllImport("__Internal")]
+	private static extern void iosMethod();
+	
+	[DllImport("__Internal")]
+	private static extern void iosMethodWithParameter(int type, int mode);
+
+	[DllImport("__Internal")]
+	private static extern void uploadData(string var1, string var2, string var3, string var4, string var5, string var6, string var7, string var8);
+
+	public static void CallIOSMethod_BluetoothInit()
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			iosBluetoothInit();
+		}
+	}
+
+	public static void CallIOSMethod_BluetoothCheck()
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			iosBluetoothCheck();
+		}
+	}
+
+	public static void CallGetBrushID()
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			iosGetBrushID();
+		}
+	}
+
+	public static void CallIOSMethod_AreaCheck(int type, int mode)
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			iosAreaCheck(type, mode);
+		}
+	}
+	
+	public static void CallIOSMethod()
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			iosMethod();
+		}
+	}
+	
+	public static void CallIOSMethodWithParameter(int type, int mode)
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			iosMethodWithParameter(type, mode);
+		}
+	}
+
+	/// <summary>
+	/// The eight strings are passed through positionally, so their order must match the native
+	/// uploadData signature.
+	/// </summary>
+	public static void CallUploadData(string var1, string var2, string var3, string var4, string var5, string var6, string var7, string var8)
+	{
+		if (Application.platform != RuntimePlatform.OSXEditor) {
+			uploadData(var1, var2, var3, var4, var5, var6, var7, var8);
+		}
+	}
+}
