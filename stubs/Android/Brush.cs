@@ -1,0 +1,12 @@
+// Stand-in for the Bluetooth toothbrush: its state, set by the host's `device` command.
+namespace com.twinkle.stb
+{
+	public static class Brush
+	{
+		public static bool connected;
+		public static string id = "0001";
+		public static int area = -1;
+
+		public static bool Brushing (int a) { return connected && area >= 0 && area == a; }
+	}
+}
