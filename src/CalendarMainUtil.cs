@@ -87,12 +87,15 @@ public class CalendarMainUtil : MonoBehaviour {
 						string[] cols2 = lastStr.Split(char.Parse(";"));
 						for(int i = 0; i < cols2.Length; i ++){
 							string[] cols3 = cols2[i].ToString().Split(char.Parse("="));
+							// An entry with no "=", such as the one an empty record map writes,
+							// is skipped.
+							if (cols3.Length < 2) {
+								continue;
+							}
 							// When a date appears twice, the later entry replaces the earlier one.
 							if (GameMainUtil.recordMap.ContainsKey(cols3[0])) {
 								GameMainUtil.recordMap.Remove(cols3[0]);
 							}
-							// An entry with no "=", such as one left by a trailing ";", makes
-							// cols3[1] fail.
 							GameMainUtil.recordMap.Add(cols3[0], int.Parse(cols3[1]));
 						}
 

@@ -205,7 +205,7 @@ public class OldMainUtil : MonoBehaviour
 				}
 				//初始化界面
 				for (int i=0; i<bookNum; i++) {
-						GameObject book = GameObject.Find ("BookCube1/Lock");
+						GameObject book = GameObject.Find ("BookCube" + (i + 1) + "/Lock");
 						book.SetActive (false);
 						GameObject thein = GameObject.Find ("Book" + (i + 1));
 						BookManager pbmc = thein.GetComponent<BookManager> ();

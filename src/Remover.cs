@@ -14,7 +14,7 @@ public class Remover : MonoBehaviour
 		if (col.gameObject.tag == "Player") 
 		{ 
 			// stop the camera tracking the player
-			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().enabled = false;
+			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<FollowPlayer>().enabled = false;
 			
 			if (GameObject.FindGameObjectWithTag("HealthBar").activeSelf == true) {
 				GameObject.FindGameObjectWithTag("HealthBar").SetActive(false);

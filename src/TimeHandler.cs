@@ -100,6 +100,7 @@ public class TimeHandler : MonoBehaviour {
 
 	public void startGame() {
 		restart ();
+		DelayStart ();
 	}
 
 	IEnumerator wait(float waitTime) {
@@ -288,7 +289,7 @@ public class TimeHandler : MonoBehaviour {
 		
 		// Every platform other than Android, including the editor, goes through IOSHandler.
 		if (Application.platform == RuntimePlatform.Android) { 
-			AndroidHandler.uploadData ();
+			AndroidHandler_Orgin.uploadData ();
 		} else {
 			IOSHandler.uploadData();
 		}

@@ -53,14 +53,15 @@ namespace UnityEngine
 		// A zero quaternion, as some scripts pass, counts as no rotation.
 		Quaternion Norm { get { float l = (float)Math.Sqrt (x * x + y * y + z * z + w * w); return l < 1e-6f ? identity : new Quaternion (x / l, y / l, z / l, w / l); } }
 		public static Quaternion Inverse (Quaternion q) { q = q.Norm; return new Quaternion (-q.x, -q.y, -q.z, q.w); }
-		public static Quaternion operator * (Quaternion a, Quaternion b)
+		static Quaternion Mul (Quaternion a, Quaternion b)
 		{
-			a = a.Norm; b = b.Norm;
 			return new Quaternion (a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y, a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z, a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x, a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 		}
+		public static Quaternion operator * (Quaternion a, Quaternion b) { return Mul (a.Norm, b.Norm); }
+		// The vector is rotated, not normalized.
 		public static Vector3 operator * (Quaternion q, Vector3 v)
 		{
-			Quaternion r = q * new Quaternion (v.x, v.y, v.z, 0) * Inverse (q);
+			Quaternion r = Mul (Mul (q.Norm, new Quaternion (v.x, v.y, v.z, 0)), Inverse (q));
 			return new Vector3 (r.x, r.y, r.z);
 		}
 		public override string ToString () { return string.Format ("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }

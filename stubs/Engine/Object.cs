@@ -299,6 +299,7 @@ namespace UnityEngine
 				}
 			}
 			copy.transform.parentT = null;
+			copy.name += "(Clone)";
 			if (position.HasValue) {
 				copy.transform.localPosition = position.Value;
 				copy.transform.localRotation = rotation.Value;

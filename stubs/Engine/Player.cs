@@ -108,7 +108,6 @@ namespace UnityEngine
 					target.SendMessage (m [1], m [2], SendMessageOptions.DontRequireReceiver);
 				}
 			}
-			Physics ();
 			List<Component> all = Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.ToList ()).ToList ();
 			foreach (Behaviour b in all.OfType<MonoBehaviour> ().ToList ()) {
 				if (!b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) {
@@ -116,6 +115,7 @@ namespace UnityEngine
 					Messages.Call (b, "Start", null, false);
 				}
 			}
+			Physics ();
 			foreach (Component c in all) {
 				if (c.destroyed || !c.gameObject.activeInHierarchy) {
 					continue;

@@ -1,0 +1,4 @@
+public static class BoxRecordInterface
+{
+	public static bool hasBrushId;
+}

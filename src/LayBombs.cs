@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LayBombs : MonoBehaviour
+{
+	public int bombCount;
+}
