@@ -1,0 +1,43 @@
+// Runs the host's scenes in the test process: a fresh data folder, the log kept for assertions.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+namespace Tests
+{
+	public static class Play
+	{
+		public static List<string> Log = new List<string> ();
+		public static string Data;
+
+		public static void Start (string scene, RuntimePlatform platform = RuntimePlatform.Android)
+		{
+			Data = Path.Combine (Path.GetTempPath (), "brush-tests", Path.GetRandomFileName ());
+			Log = new List<string> ();
+			Player.Output = Log.Add;
+			Session.Start (platform, Data, scene);
+		}
+
+		public static void Do (params string[] commands)
+		{
+			foreach (string c in commands) {
+				Session.Run (c);
+			}
+		}
+
+		public static bool Logged (string text)
+		{
+			return Log.Any (l => l.Contains (text));
+		}
+
+		public static void NoExceptions ()
+		{
+			Assert.Empty (Player.Exceptions);
+		}
+	}
+}
