@@ -8,8 +8,8 @@ namespace Tests
 		[Fact]
 		public void LoadSceneOpensTheSceneAskedFor ()
 		{
-			Global.toLoadScene = "CalendarScene";
 			Start ("LoadScene");
+			Global.toLoadScene = "CalendarScene";
 			Do ("wait 1", "scene");
 			Assert.Contains ("scene: CalendarScene", Log);
 		}
