@@ -282,7 +282,13 @@ namespace UnityEngine
 
 		static void Load (string scene)
 		{
-			foreach (GameObject go in objects) {
+			foreach (GameObject go in objects.ToList ()) {
+				foreach (Behaviour b in go.components.OfType<Behaviour> ().Where (b => b.live)) {
+					b.live = false;
+					if (b is MonoBehaviour) {
+						Messages.Call (b, "OnDisable", null, false);
+					}
+				}
 				go.destroyed = true;
 				foreach (Component c in go.components) {
 					c.destroyed = true;
