@@ -16,18 +16,29 @@ namespace Tests
 		public static List<string> Log = new List<string> ();
 		public static string Data;
 
-		// Each test starts as a new process would: the game's statics and the brush at their first values.
+		// Each test starts as a new process would: the game's statics and the brush at their first
+		// values, taken before any test ran (arrays and collections copied).
+		static Dictionary<FieldInfo, object> first;
+
+		static object Copy (object v)
+		{
+			return v is System.Array || v is System.Collections.ICollection ? ((System.ICloneable)v).Clone () : v;
+		}
+
 		static void FreshStatics ()
 		{
-			foreach (System.Type t in typeof(GameMainUtil).Assembly.GetTypes ().Append (typeof(com.twinkle.stb.Brush))) {
-				foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
-					if (!f.IsLiteral && !f.IsInitOnly) {
-						f.SetValue (null, null);
+			if (first == null) {
+				first = new Dictionary<FieldInfo, object> ();
+				foreach (System.Type t in typeof(GameMainUtil).Assembly.GetTypes ().Append (typeof(com.twinkle.stb.Brush))) {
+					foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+						if (!f.IsLiteral && !f.IsInitOnly && !t.ContainsGenericParameters) {
+							first [f] = Copy (f.GetValue (null));
+						}
 					}
 				}
-				if (t.TypeInitializer != null && !t.ContainsGenericParameters) {
-					t.TypeInitializer.Invoke (null, null);
-				}
+			}
+			foreach (KeyValuePair<FieldInfo, object> p in first) {
+				p.Key.SetValue (null, Copy (p.Value));
 			}
 		}
 
