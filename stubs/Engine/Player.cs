@@ -59,7 +59,6 @@ namespace UnityEngine
 
 		public static void Reset ()
 		{
-			objects.Clear ();
 			toDestroy.Clear ();
 			invokes.Clear ();
 			routines.Clear ();
@@ -83,8 +82,10 @@ namespace UnityEngine
 			nativeMessages.Add (new string[] { objectName, method, arg });
 		}
 
+		// As NGUI handles a touch in Update, the scene's pending Starts run first.
 		public static void Click (GameObject go)
 		{
+			StartPending ();
 			go.SendMessage ("OnClick", null, SendMessageOptions.DontRequireReceiver);
 			go.SendMessage ("OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
 		}
@@ -108,13 +109,7 @@ namespace UnityEngine
 					target.SendMessage (m [1], m [2], SendMessageOptions.DontRequireReceiver);
 				}
 			}
-			List<Component> all = Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.ToList ()).ToList ();
-			foreach (Behaviour b in all.OfType<MonoBehaviour> ().ToList ()) {
-				if (!b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) {
-					b.started = true;
-					Messages.Call (b, "Start", null, false);
-				}
-			}
+			List<Component> all = StartPending ();
 			Physics ();
 			foreach (Component c in all) {
 				if (c.destroyed || !c.gameObject.activeInHierarchy) {
@@ -139,6 +134,18 @@ namespace UnityEngine
 			}
 			Input.EndFrame ();
 			EndOfFrame ();
+		}
+
+		static List<Component> StartPending ()
+		{
+			List<Component> all = Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.ToList ()).ToList ();
+			foreach (Behaviour b in all.OfType<MonoBehaviour> ().ToList ()) {
+				if (!b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) {
+					b.started = true;
+					Messages.Call (b, "Start", null, false);
+				}
+			}
+			return all;
 		}
 
 		static void Physics ()

@@ -1,0 +1,90 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+using static Tests.FrontTests;
+using static Tests.Play;
+
+namespace Tests
+{
+	public class UserRulesTests
+	{
+		static string Listed ()
+		{
+			return string.Join ("|", UserMainUtil.users.Cast<User> ().Select (u => u.uid + " " + u.uname + " " + u.uhead + " " + u.utheme));
+		}
+
+		// UserMainUtil: the user list file.
+		[Fact]
+		public void UserListRoundTripsWithAndWithoutHeadAndTheme ()
+		{
+			Start ("CreateUserScene");
+			Users ("users:1=Ann;2=Bob>boy;3=Cy>girl>4");
+			UserMainUtil.ReadSetting ();
+			Assert.Equal ("1 Ann  |2 Bob boy |3 Cy girl 4", Listed ());
+			User dan = new User ();
+			dan.uid = "9";
+			dan.uname = "Dan";
+			dan.uhead = "boy";
+			dan.utheme = "2";
+			UserMainUtil.SaveSetting (dan);
+			Assert.Equal ("users:1=Ann>>;2=Bob>boy>;3=Cy>girl>4;9=Dan>boy>2", Users ());
+			UserMainUtil.ReadSetting ();
+			Assert.Equal ("1 Ann  |2 Bob boy |3 Cy girl 4|9 Dan boy 2", Listed ());
+		}
+
+		[Fact]
+		public void UpdateSettingReplacesTheCurrentUsersEntry ()
+		{
+			Start ("CreateUserScene");
+			Users ("users:1=Ann>girl>1;2=Bob>boy>1;3=Cy>girl>2");
+			UserMainUtil.ReadSetting ();
+			Global.uid = "2";
+			Global.uname = "Bo";
+			Global.uhead = "boy";
+			Global.utheme = "5";
+			UserMainUtil.UpdateSetting ();
+			Assert.Equal ("users:1=Ann>girl>1;2=Bo>boy>5;3=Cy>girl>2", Users ());
+			Assert.Equal ("1 Ann girl 1|2 Bo boy 5|3 Cy girl 2", Listed ());
+		}
+
+		[Fact]
+		public void DeleteUserAndSaveDropsEveryEntryWithThatUid ()
+		{
+			Start ("CreateUserScene");
+			Users ("users:1=Ann>girl>1;2=Bob>boy>1;1=Ann>girl>3;3=Cy>girl>2");
+			UserMainUtil.ReadSetting ();
+			UserMainUtil.DeleteUserAndSave ("1");
+			Assert.Equal ("users:2=Bob>boy>1;3=Cy>girl>2", Users ());
+			Users ("users:2=Bob>boy>1");
+			UserMainUtil.ReadSetting ();
+			UserMainUtil.DeleteUserAndSave ("2");
+			Assert.Equal ("users:", Users ());
+			UserMainUtil.ReadSetting ();
+			Assert.Empty (UserMainUtil.users);
+		}
+
+		// IndexMainUtil: the session time, 136..266 s in steps of 13, shown as MM : SS.
+		[Fact]
+		public void SessionTimeIsClampedAndShownAsMinutesAndSeconds ()
+		{
+			Start ("IndexScene");
+			Global.uid = "1";
+			string game = Path.Combine (Data, "1_toothbattle_game.txt");
+			File.WriteAllText (game, "time:100\n");
+			Do ("wait 0.1", "click BtnConfig", "click minusBtn");
+			Assert.Equal ("02 : 16", Text ("timeLabel"));
+			Assert.Contains ("time:136", File.ReadAllLines (game));
+			string shown = "";
+			for (int i = 0; i < 10; i++) {
+				Do ("click plusBtn");
+				shown += Text ("timeLabel") + ",";
+			}
+			Assert.Equal ("02 : 29,02 : 42,02 : 55,03 : 08,03 : 21,03 : 34,03 : 47,04 : 00,04 : 13,04 : 26,", shown);
+			Assert.False (Go ("plusBtn").GetComponent<UIButton> ().enabled);
+			Do ("click minusBtn", "click confirmChange");
+			Assert.Equal ("04 : 13", Text ("timeLabel"));
+			Assert.Contains ("time:253", File.ReadAllLines (game));
+			NoExceptions ();
+		}
+	}
+}
