@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-	public enum EaseType { linear, easeOutExpo, easeInOutExpo }
+	public enum EaseType { linear }
 	string kind;
 	Hashtable args;
 	float time = 1f, delay;

@@ -72,7 +72,6 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public float radius = 0.5f;
-		public bool isTrigger = true;
 	}
 
 	public class Renderer : Component

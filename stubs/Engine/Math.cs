@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
 		public override string ToString () { return string.Format ("({0:F1}, {1:F1})", x, y); }
@@ -22,7 +21,6 @@ namespace UnityEngine
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -86,11 +84,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
 		public static float Atan (float f) { return (float)Math.Atan (f); }
-		public static float Abs (float f) { return Math.Abs (f); }
-		public static float Min (float a, float b) { return Math.Min (a, b); }
-		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static float Clamp01 (float f) { return Math.Max (0, Math.Min (1, f)); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 	}

@@ -43,6 +43,5 @@ namespace UnityEngine
 			object[] args = m.GetParameters ().Length == 1 ? new object[] { value } : new object[0];
 			return StartCoroutine ((IEnumerator)m.Invoke (this, args));
 		}
-		public void StopAllCoroutines () { Player.StopCoroutines (this); }
 	}
 }

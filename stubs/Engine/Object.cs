@@ -120,8 +120,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool CompareTag (string t) { return tag == t; }
-
 		// "a/b" is an active object b whose parent is a; a leading '/' means a root object.
 		public static GameObject Find (string path)
 		{
@@ -145,7 +143,6 @@ namespace UnityEngine
 		}
 
 		public static GameObject FindGameObjectWithTag (string tag) { return Player.Live ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
 	}
 
 	public class Component : Object
@@ -155,7 +152,6 @@ namespace UnityEngine
 		public Transform transform { get { return go == null ? null : go.transform; } }
 		public override string name { get { return go == null ? base.name : go.name; } set { if (go != null) { go.name = value; } else { base.name = value; } } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag (string t) { return go.tag == t; }
 		public T GetComponent<T> () { return go.GetComponent<T> (); }
 		public Component GetComponent (Type type) { return go.GetComponent (type); }
 		public Component GetComponent (string type) { return go.GetComponent (type); }
@@ -180,7 +176,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && go != null && go.activeInHierarchy; } }
 		// Engine state: Awake done, Start done, and whether OnEnable was last sent.
 		internal bool awoken, started, live;
 		internal virtual void Enabled (bool on) { }
@@ -214,7 +209,6 @@ namespace UnityEngine
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int i) { return children [i]; }
 		public Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale (parentT.lossyScale, localScale); } }
 		public Quaternion rotation {
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }

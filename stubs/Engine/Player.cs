@@ -45,7 +45,6 @@ namespace UnityEngine
 		}
 
 		internal static IEnumerable<GameObject> Live () { return objects.Where (g => !g.destroyed).ToList (); }
-		public static IEnumerable<GameObject> Objects () { return Live (); }
 
 		internal static void Register (GameObject go) { objects.Add (go); }
 
@@ -207,11 +206,6 @@ namespace UnityEngine
 				routines.Add (c);
 			}
 			return c;
-		}
-
-		internal static void StopCoroutines (MonoBehaviour owner)
-		{
-			routines.RemoveAll (c => c.owner == owner);
 		}
 
 		static void Step (Coroutine c)

@@ -99,7 +99,6 @@ namespace UnityEngine
 	{
 		public static void Log (object message) { Player.Log (message + ""); }
 		public static void LogError (object message) { Player.Log (message + ""); }
-		public static void LogWarning (object message) { Player.Log (message + ""); }
 	}
 
 	public static class Resources

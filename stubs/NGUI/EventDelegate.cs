@@ -5,8 +5,8 @@ using UnityEngine;
 
 public class EventDelegate {
 	public delegate void Callback ();
-	public MonoBehaviour target;
-	public string methodName;
+	MonoBehaviour target;
+	string methodName;
 	Callback callback;
 
 	public EventDelegate (Callback call) { callback = call; }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class UIToggle : MonoBehaviour {
-	public static UIToggle current;
 	static List<UIToggle> list = new List<UIToggle>();
 	public int group;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
@@ -26,8 +25,6 @@ public class UIToggle : MonoBehaviour {
 		if (on == v) return;
 		if (v && group != 0) foreach (UIToggle t in list.ToArray()) if (t != this && t && t.group == group) t.Set(false);
 		on = v;
-		current = this;
 		EventDelegate.Execute(onChange);
-		current = null;
 	}
 }

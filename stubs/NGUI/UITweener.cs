@@ -3,26 +3,17 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
-	public static UITweener current;
-	public float duration = 1f, delay;
+	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
-	float factor, dir = 1f, waited;
-
-	public float tweenFactor {
-		get { return factor; }
-		set { factor = Mathf.Clamp01(value); }
-	}
+	float factor, dir = 1f;
 
 	void Update () {
 		float dt = Time.unscaledDeltaTime;
-		if (waited < delay) { waited += dt; return; }
 		factor = Mathf.Clamp01(duration > 0f ? factor + dir * (dt / duration + 1e-6f) : dir);
 		OnUpdate(factor);
 		if (factor != (dir > 0f ? 1f : 0f)) return;
 		enabled = false;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = null;
 	}
 
 	public void Play (bool forward = true) {
@@ -31,14 +22,6 @@ public abstract class UITweener : MonoBehaviour {
 	}
 
 	public void PlayForward () { Play(true); }
-
-	public void PlayReverse () { Play(false); }
-
-	public void ResetToBeginning () {
-		waited = 0f;
-		factor = dir > 0f ? 0f : 1f;
-		OnUpdate(factor);
-	}
 
 	public void SetOnFinished (EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
 
