@@ -59,9 +59,9 @@ public class UserManager : MonoBehaviour
 			createUsers ();
 
 			//从删除的页回到当前页
-			while (tempPage > 1) {
+			while (tempPage > 0) {
 					tempPage--;
-					if ((currentPage * 6) < UserMainUtil.users.Count) {
+					if (((currentPage + 1) * 6) < UserMainUtil.users.Count) {
 						nextPage ();
 					}
 			}

@@ -17,7 +17,7 @@ namespace Tests
 		internal static string Current () { return Global.uid + " " + Global.uname + " " + Global.uhead + " " + Global.utheme; }
 
 		// The names on the user items of the page shown.
-		static string Names ()
+		internal static string Names ()
 		{
 			return string.Join (" ", Go ("usercontainer").transform.Cast<Transform> ().Select (t => t.GetComponentInChildren<UILabel> ().text));
 		}

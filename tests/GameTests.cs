@@ -159,7 +159,7 @@ namespace Tests
 			Assert.True (kills > 0);
 			Saw ("SuccessInterface/BugNum", "text \"" + kills + "\"");
 			Assert.Contains ("record:" + today + "=1", File.ReadAllLines (Path.Combine (fullData, "7_toothbattle_game.txt")));
-			Assert.Single (File.ReadAllLines (Path.Combine (fullData, "7_toothbattle_box.txt")) [0].Split (':', ',').Where (v => v == "1"));
+			Assert.Single (File.ReadAllLines (Path.Combine (fullData, "7_toothbattle_box.txt")) [0].Split (':', ','), v => v == "1");
 			Assert.Contains ("audio: play sound18", full);
 			Assert.Matches ("^Kim\\|" + today + " [0-9:]+\\|12,12,12,10,10,10,10,10,10,10,10,10,10\\|\\d+\\|1:[01]{24}\\|136\\|android\\|info$", File.ReadAllText (Path.Combine (fullData, "uploads.txt")).Trim ());
 			Assert.Equal ("scene: BoxScene", full.Last (l => l.StartsWith ("scene:")));

@@ -13,6 +13,19 @@ namespace Tests
 			return string.Join ("|", UserMainUtil.users.Cast<User> ().Select (u => u.uid + " " + u.uname + " " + u.uhead + " " + u.utheme));
 		}
 
+		// UserManager: a delete redraws the page it was made on, or the one before when that page is gone.
+		[Fact]
+		public void DeleteKeepsThePageOfTheDeletedUser ()
+		{
+			Start ("UserScene");
+			Users ("users:1=A>boy>1;2=B>boy>1;3=C>boy>1;4=D>boy>1;5=E>boy>1;6=F>boy>1;7=Gia>girl>1;8=Hal>boy>1;9=Ivy>girl>1");
+			Do ("wait 0.1", "click Right", "click usercontainer/UserGirl(Clone)/Delete", "click ConfirmDeleteInterface/deleteUser", "wait 0.1");
+			Assert.Equal ("Hal Ivy", Names ());
+			Do ("click usercontainer/UserGirl(Clone)/Delete", "click ConfirmDeleteInterface/deleteUser", "click usercontainer/UserBoy(Clone)/Delete", "click ConfirmDeleteInterface/deleteUser", "wait 0.1");
+			Assert.Equal ("A B C D E F", Names ());
+			NoExceptions ();
+		}
+
 		// UserMainUtil: the user list file.
 		[Fact]
 		public void UserListRoundTripsWithAndWithoutHeadAndTheme ()
