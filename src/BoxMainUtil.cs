@@ -89,10 +89,11 @@ public class BoxMainUtil : MonoBehaviour {
 		catch(System.Exception){
 			print ("ReadFile:" + name + "-------------failure");
 			for (int i = 0; i < 24; i ++) {
-				// If the file is missing or cannot be opened, all items are cleared and boxNum is
-				// left unchanged.
+				// If the file is missing or cannot be opened, all items are cleared and boxNum goes
+				// back to the first book.
 				items[i] = 0;
 			}
+			boxNum = 1;
 			return;
 		} 
 		if (sr != null) {

@@ -20,6 +20,8 @@ public class BugController : MonoBehaviour
 
 	public GameObject bloodObj;
 
+	private float bloodScaleX;
+
 	public GameObject fireworksPrefab;
 
 	private int lastSound1 = -1;
@@ -34,6 +36,7 @@ public class BugController : MonoBehaviour
 			if (flag)
 			{
 				this.bloodObj = transform.gameObject;
+				this.bloodScaleX = transform.localScale.x;
 				break;
 			}
 		}
@@ -234,7 +237,7 @@ public class BugController : MonoBehaviour
 				}
 				else
 				{
-					this.bloodObj.transform.localScale = new Vector3(this.bloodObj.transform.localScale.x * this.blood / 100f, this.bloodObj.transform.localScale.y, this.bloodObj.transform.localScale.z);
+					this.bloodObj.transform.localScale = new Vector3(this.bloodScaleX * this.blood / 100f, this.bloodObj.transform.localScale.y, this.bloodObj.transform.localScale.z);
 				}
 				// The bullet is destroyed by any germ it touches, whether or not the hit kills.
 				iTween.Pause(col.transform.gameObject);

@@ -52,7 +52,7 @@ public class ComicMainUtil : MonoBehaviour {
 
     /// <summary>
     /// Loads this player's unlocked book count, then hides the Lock child of BookCube1 up to
-    /// BookCube(bookNum); a missing file keeps the previous bookNum.
+    /// BookCube(bookNum); a missing file unlocks no book.
     /// </summary>
     public static void ReadSetting()
     {
@@ -62,12 +62,13 @@ public class ComicMainUtil : MonoBehaviour {
         StreamReader reader = null;
         try
         {
-            // A missing or unreadable file is caught and only logged, leaving reader null.
+            // A missing or unreadable file is caught and logged, leaving reader null and bookNum 0.
             reader = File.OpenText(folder + "//" + fileName);
         }
         catch (Exception e)
         {
             print("ReadFile:" + fileName + "-------------failure");
+            bookNum = 0;
         }
         if (reader != null)
         {
@@ -100,7 +101,6 @@ public class ComicMainUtil : MonoBehaviour {
             }
         }
 
-        // Runs even when no file was read, using whatever bookNum already holds.
         for (int i = 0; i < bookNum; i++)
         {
             GameObject theReadiedLock = GameObject.Find("BookCube" + (i + 1) + "/Lock");
@@ -127,6 +127,7 @@ public class ComicMainUtil : MonoBehaviour {
         catch (Exception e)
         {
             print("ReadFile:" + fileName + "-------------failure");
+            bookNum = 0;
         }
         if (reader != null)
         {

@@ -77,15 +77,19 @@ public class GameMainUtil : MonoBehaviour
 
 	/// <summary>
 	/// Reads the "name:value" lines; recordMap is replaced by the file's records, a repeated date
-	/// keeping the later count. A missing file keeps the current values.
+	/// keeping the later count. A missing file gives the first values.
 	/// </summary>
 	public static void ReadSetting ()
 	{
+		totalGameTime = 136;
+		soundOn = true;
+		gameDifficult = 1;
+		mode = 0;
+		recordMap = new Hashtable ();
 		if (!File.Exists (FilePath ())) {
 			print ("ReadFile:" + FilePath () + "-------------failure");
 			return;
 		}
-		recordMap = new Hashtable ();
 		foreach (string line in File.ReadAllLines (FilePath ())) {
 			string[] values = line.Split (':');
 			string value = values [1];

@@ -226,10 +226,11 @@ public class UserMainUtil : MonoBehaviour
 
 	/// <summary>
 	/// Every entry whose uid equals Global.uid is replaced with the Global values. When users is
-	/// null, the file is written with no entries.
+	/// null, it is read from the file first.
 	/// </summary>
 	public static void UpdateSetting()
 	{
+		if(users==null) ReadSetting();
 		string dir = Application.persistentDataPath;
 		string fileName = "userlist.txt";
 		File.Delete (dir+"//"+fileName);

@@ -145,17 +145,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void GameFileKeepsTheLaterCountOfARepeatedDateAndAMissingOneChangesNothing ()
+		public void GameFileKeepsTheLaterCountOfARepeatedDateAndAMissingOneGivesTheFirstValues ()
 		{
 			Start ("GameScene");
 			Global.uid = "3";
 			string path = Path.Combine (Data, "3_toothbattle_game.txt");
-			File.WriteAllLines (path, new[] { "time:149", "record:2024-03-07=1;2024-03-07=4" });
+			File.WriteAllLines (path, new[] { "time:149", "sound:off", "difficult:3", "mode:2", "record:2024-03-07=1;2024-03-07=4" });
 			GameMainUtil.ReadSetting ();
-			File.Delete (path);
-			GameMainUtil.ReadSetting ();
-			Assert.Equal (149, GameMainUtil.totalGameTime);
 			Assert.Equal (new Hashtable { { "2024-03-07", 4 } }, GameMainUtil.recordMap);
+			Global.uid = "4";
+			GameMainUtil.ReadSetting ();
+			Assert.Equal ((136, true, 1, 0), (GameMainUtil.totalGameTime, GameMainUtil.soundOn, GameMainUtil.gameDifficult, GameMainUtil.mode));
+			Assert.Empty (GameMainUtil.recordMap);
 		}
 	}
 }
