@@ -27,6 +27,13 @@ namespace Host
 			return float.Parse (s, CultureInfo.InvariantCulture);
 		}
 
+		// PATH#N is the Nth active object with that path, counting from 1 in the order they were made.
+		static GameObject Find (string path)
+		{
+			Match m = Regex.Match (path, "^(.*)#(\\d+)$");
+			return m.Success ? Player.FindAll (m.Groups [1].Value).ElementAtOrDefault (int.Parse (m.Groups [2].Value) - 1) : GameObject.Find (path);
+		}
+
 		// Runs one command, then one frame.
 		public static void Run (string line)
 		{
@@ -36,7 +43,7 @@ namespace Host
 				Player.Frame ();
 				return;
 			}
-			GameObject target = w.Length > 1 ? GameObject.Find (w [1]) : null;
+			GameObject target = w.Length > 1 ? Find (w [1]) : null;
 			switch (w [0]) {
 			case "wait":
 				Player.Run (Number (w [1]));

@@ -7,6 +7,7 @@ namespace com.twinkle.stb
 		public static string id = "0001";
 		public static int area = -1;
 
-		public static bool Brushing (int a) { return connected && area >= 0 && area == a; }
+		// In mode 0 (QiMen) the brush does not judge the area: any brushed area answers.
+		public static bool Brushing (int a, bool anyArea = false) { return connected && area >= 0 && (anyArea || area == a); }
 	}
 }

@@ -19,7 +19,7 @@ namespace com.twinkle.stb
 		public static int STBInit () { log ("STBInit"); return 0; }
 		public static bool STBBluetoothCheck () { log ("STBBluetoothCheck"); return Brush.connected; }
 		public static int STBRegionDetect (string area) { log ("STBRegionDetect", area); return Brush.Brushing (int.Parse (area)) ? 1 : 0; }
-		public static int STBRegionDetect_qimeng (string area) { log ("STBRegionDetect_qimeng", area); return Brush.Brushing (int.Parse (area)) ? 1 : 0; }
+		public static int STBRegionDetect_qimeng (string area) { log ("STBRegionDetect_qimeng", area); return Brush.Brushing (int.Parse (area), true) ? 1 : 0; }
 		public static int STBActionDetect () { log ("STBActionDetect"); return Brush.Brushing (Brush.area) ? 1 : 0; }
 		public static string STBGetBrushID (string obj) { log ("STBGetBrushID", obj); return Brush.id; }
 		public static string STBGetHWVersion (string obj) { log ("STBGetHWVersion", obj); return "1.0"; }

@@ -25,7 +25,7 @@ namespace com.unity3d.player
 		public void areaCheck (int area, int mode)
 		{
 			log ("areaCheck", area, mode);
-			if (Brush.Brushing (area)) {
+			if (Brush.Brushing (area, mode == 0)) {
 				send ("fire", "");
 			}
 		}

@@ -123,23 +123,7 @@ namespace UnityEngine
 		// "a/b" is an active object b whose parent is a; a leading '/' means a root object.
 		public static GameObject Find (string path)
 		{
-			bool rooted = path.StartsWith ("/");
-			string[] parts = path.Trim ('/').Split ('/');
-			foreach (GameObject go in Player.Live ()) {
-				if (go.name != parts [parts.Length - 1] || !go.activeInHierarchy) {
-					continue;
-				}
-				Transform t = go.transform.parent;
-				bool match = true;
-				for (int i = parts.Length - 2; i >= 0 && match; i--) {
-					match = t != null && t.name == parts [i];
-					t = match ? t.parent : null;
-				}
-				if (match && (!rooted || t == null)) {
-					return go;
-				}
-			}
-			return null;
+			return Player.FindAll (path).FirstOrDefault ();
 		}
 
 		public static GameObject FindGameObjectWithTag (string tag) { return Player.Live ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy); }

@@ -44,6 +44,27 @@ namespace UnityEngine
 			Log (line);
 		}
 
+		// Every active object with that path, in the order they were made; the host picks one.
+		public static IEnumerable<GameObject> FindAll (string path)
+		{
+			bool rooted = path.StartsWith ("/");
+			string[] parts = path.Trim ('/').Split ('/');
+			foreach (GameObject go in Live ()) {
+				if (go.name != parts [parts.Length - 1] || !go.activeInHierarchy) {
+					continue;
+				}
+				Transform t = go.transform.parent;
+				bool match = true;
+				for (int i = parts.Length - 2; i >= 0 && match; i--) {
+					match = t != null && t.name == parts [i];
+					t = match ? t.parent : null;
+				}
+				if (match && (!rooted || t == null)) {
+					yield return go;
+				}
+			}
+		}
+
 		internal static IEnumerable<GameObject> Live () { return objects.Where (g => !g.destroyed).ToList (); }
 
 		internal static void Register (GameObject go) { objects.Add (go); }
