@@ -35,7 +35,10 @@ namespace Tests
 			Start ("CalendarScene");
 			DateTime first = new DateTime (DateTime.Now.Year, DateTime.Now.Month, 1);
 			string day = first.ToString ("yyyy-MM-");
-			Write ("_toothbattle_game.txt", "record:" + day + "01=2;" + day + "02=1;" + day + "03=0\n");
+			// Days 4 to 28 full too; next month's 15th has 0 and its 16th no record.
+			DateTime next = first.AddMonths (1);
+			string days = string.Concat (Enumerable.Range (4, 25).Select (d => ";" + day + d.ToString ("00") + "=2"));
+			Write ("_toothbattle_game.txt", "record:" + day + "01=2;" + day + "02=1;" + day + "03=0" + days + ";" + next.ToString ("yyyy-MM-") + "15=0\n");
 			Do ("wait 0.1");
 			int cell = (int)first.DayOfWeek + 1;
 			Assert.Equal ("1", Text ("CellContainer/Cell" + cell + "/Label"));
@@ -43,8 +46,12 @@ namespace Tests
 			Assert.Equal ("starhalf", Sprite ("CellContainer/Cell" + (cell + 1) + "/Sprite"));
 			Assert.Equal ("starempty", Sprite ("CellContainer/Cell" + (cell + 2) + "/Sprite"));
 			Do ("click showNextMonth");
-			DateTime next = first.AddMonths (1);
 			Assert.Equal (next.Year + "年" + next.Month + "月", Text ("CalendarInterface/LabelMonth"));
+			// Their cells had full stars this month.
+			cell = (int)next.DayOfWeek + 15;
+			Assert.Equal ("15", Text ("CellContainer/Cell" + cell + "/Label"));
+			Assert.Equal ("starempty", Sprite ("CellContainer/Cell" + cell + "/Sprite"));
+			Assert.Equal ("starempty", Sprite ("CellContainer/Cell" + (cell + 1) + "/Sprite"));
 			Do ("click showPreMonth", "click showPreMonth");
 			DateTime last = first.AddMonths (-1);
 			Assert.Equal (last.Year + "年" + last.Month + "月", Text ("CalendarInterface/LabelMonth"));
@@ -79,6 +86,17 @@ namespace Tests
 			Assert.Equal ("itemlock", Sprite ("ItemContainer/item00/Sprite"));
 			Assert.NotNull (GameObject.Find ("BoxInterface/Left"));
 			NoExceptions ();
+			// Book 7 is the fifth; its page shows only the items got, and unlocks no comic.
+			Start ("BoxScene");
+			Write ("_toothbattle_box.txt", "items:1" + string.Concat (Enumerable.Repeat (",0", 23)) + "\nboxNum:7\n");
+			Write ("_toothbattle_comic.txt", "book:1\n");
+			BoxMainUtil.toRandom = 1;
+			Do ("wait 2");
+			Assert.Equal ("page", Sprite ("page/page5"));
+			Assert.Equal ("1", Sprite ("ItemContainer/item00/Sprite"));
+			Assert.Equal ("itemlock", Sprite ("ItemContainer/item01/Sprite"));
+			Assert.Equal ("book:1", Read ("_toothbattle_comic.txt").Trim ());
+			NoExceptions ();
 		}
 
 		[Fact]
@@ -99,6 +117,9 @@ namespace Tests
 			Assert.Equal (2 * open, book.bookalpha, 0.2f);
 			Do ("click BookControlContainer_Book1/lastPage", "wait 3");
 			Assert.Equal (open, book.bookalpha, 0.2f);
+			// Paging stops at the 11th step of 22.
+			Do (Enumerable.Repeat ("click BookControlContainer_Book1/nextPage", 12).Append ("wait 3").ToArray ());
+			Assert.Equal (50, book.bookalpha, 0.2f);
 			Do ("click BookControlContainer_Book1/close", "wait 3");
 			Assert.Null (GameObject.Find ("Book1"));
 			Assert.NotNull (GameObject.Find ("BookCube1"));
@@ -106,6 +127,29 @@ namespace Tests
 			Assert.False (Logged ("audio: play sound0"));
 			Do ("click BookCube2/Lock");
 			Assert.True (Logged ("audio: play sound0"));
+			NoExceptions ();
+		}
+
+		// Users with no files after one on book 3 with 2 comics: the first book, no comic.
+		[Fact]
+		public void AUserWithNoFilesStartsAfresh ()
+		{
+			Start ("ComicScene");
+			Write ("_toothbattle_box.txt", "boxNum:3\n");
+			Write ("_toothbattle_comic.txt", "book:2\n");
+			Do ("wait 0.1", "click BtnOK", "click hideFirstAndShowBox", "wait 1");
+			Assert.Equal ("page", Sprite ("page/page3"));
+			Global.uid = "2";
+			Do ("click showFirst", "click hideFirstAndShowBox", "wait 1");
+			Assert.Equal ("page", Sprite ("page/page1"));
+			// Its first page fills: the first comic.
+			Write ("2_toothbattle_box.txt", "items:" + string.Join (",", Enumerable.Repeat (1, 24)) + "\n");
+			BoxMainUtil.toRandom = 1;
+			Do ("click showFirst", "click hideFirstAndShowBox", "wait 2");
+			Assert.Equal ("book:1", Read ("2_toothbattle_comic.txt").Trim ());
+			Global.uid = "3";
+			Do ("click showFirst", "click hideFirstAndShowBook", "wait 1");
+			Assert.NotNull (GameObject.Find ("BookCube1/Lock"));
 			NoExceptions ();
 		}
 
@@ -122,6 +166,11 @@ namespace Tests
 			Assert.Equal (1, BoxMainUtil.items.Sum ());
 			Assert.Equal (1, BoxMainUtil.items [BoxMainUtil.NewIndex]);
 			Assert.Contains ("boxNum:2", Read ("_toothbattle_box.txt"));
+			// The fifth book is the last.
+			BoxMainUtil.boxNum = 5;
+			BoxMainUtil.items = Enumerable.Repeat (1, 24).ToArray ();
+			BoxMainUtil.NewItem ();
+			Assert.Contains ("boxNum:5", Read ("_toothbattle_box.txt"));
 		}
 
 		[Theory]

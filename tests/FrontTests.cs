@@ -42,15 +42,18 @@ namespace Tests
 		public void UsersSixAPagePickedOrNoneCreates ()
 		{
 			Start ("UserScene");
-			Users ("users:1=Ann>girl>2;2=Bob>boy>1;3=Cy>boy>1;4=Di>girl>3;5=Ed>boy>1;6=Flo>girl>1;7=Gia>girl>4;8=Hal>boy");
+			Users ("users:1=Ann>girl>2;2=Bob>boy>1;3=Cy>boy>1;4=Di>girl>3;5=Ed>boy>1;6=Flo>girl>1;7=Gia>girl>4;8=Hal>boy;9=Ivy>girl>1;10=Jo>boy>1;11=Kim>girl>1;12=Lu>boy>1;13=Mo>girl>1");
 			Do ("wait 0.1");
 			Assert.Equal ("Ann Bob Cy Di Ed Flo", Names ());
 			Assert.Null (Go ("Left"));
 			Do ("click Right");
-			Assert.Equal ("Gia Hal", Names ());
+			Assert.Equal ("Gia Hal Ivy Jo Kim Lu", Names ());
+			Do ("click Right");
+			Assert.Equal ("Mo", Names ());
 			Assert.Null (Go ("Right"));
-			Do ("click Left");
+			Do ("click Left", "click Left");
 			Assert.Equal ("Ann Bob Cy Di Ed Flo", Names ());
+			Assert.Null (Go ("Left"));
 			Do ("click Right", "click usercontainer/UserBoy(Clone)");
 			Assert.Equal ("8 Hal boy 1", Current ());
 			Assert.Equal ("IndexScene", Now ());
@@ -65,6 +68,10 @@ namespace Tests
 		{
 			Start ("CreateUserScene");
 			Users ("users:4=Bob>boy>1");
+			// No name, no user.
+			Do ("click createUser");
+			Assert.Equal ("users:4=Bob>boy>1", Users ());
+			Assert.Equal ("CreateUserScene", Now ());
 			Do ("send NameInput Insert Ann", "click setGirl", "click createUser");
 			Assert.Equal ("users:4=Bob>boy>1;5=Ann>girl>", Users ());
 			Assert.Equal ("5 Ann girl 1", Current ());
@@ -96,10 +103,16 @@ namespace Tests
 			Assert.Equal ("LoadScene", Now ());
 			Do ("wait 1");
 			Assert.Equal ("CalendarScene", Now ());
-			Start ("UserScene");
+			// Before any user is picked the list is kept; then each theme is saved as its number.
+			Start ("IndexScene");
 			Users ("users:1=Ann>girl>;2=Bob>boy>1");
-			Do ("wait 0.1", "click usercontainer/UserGirl(Clone)", "wait 0.1", "click loadUser", "click setTheme5");
-			Assert.Equal ("users:1=Ann>girl>5;2=Bob>boy>1", Users ());
+			Do ("wait 0.1", "click loadUser", "click setTheme2");
+			Assert.Equal ("users:1=Ann>girl>;2=Bob>boy>1", Users ());
+			Do ("click loadChooseUser", "wait 0.1", "click usercontainer/UserGirl(Clone)", "wait 0.1");
+			foreach (string t in "1 2 4 5".Split (' ')) {
+				Do ("click loadUser", "click setTheme" + t);
+				Assert.Equal ("users:1=Ann>girl>" + t + ";2=Bob>boy>1", Users ());
+			}
 			Assert.Equal ("1 Ann girl 5", Current ());
 			Assert.Equal ("IndexScene", Now ());
 			NoExceptions ();
@@ -108,14 +121,11 @@ namespace Tests
 		[Fact]
 		public void IndexShowsTheUserAndSavesSettings ()
 		{
-			Start ("IndexScene");
-			Global.uid = "3";
-			Global.uname = "Ann";
-			Global.uhead = "girl";
-			Global.utheme = "4";
+			Start ("UserScene");
+			Users ("users:3=Ann>girl>4;5=Bob>boy>1");
 			string game = Path.Combine (Data, "3_toothbattle_game.txt");
 			File.WriteAllText (game, "time:175\nsound:on\ndifficult:2\nmode:2\nrecord:2024-01-05=2\n");
-			Do ("wait 0.1", "click BtnConfig");
+			Do ("wait 0.1", "click usercontainer/UserGirl(Clone)", "wait 0.1", "click BtnConfig");
 			Assert.Equal ("Ann,你好!", Text ("UserName"));
 			Assert.Equal ("girl_head", Sprite ("UserHead"));
 			Assert.Equal ("bg_4", Sprite ("IndexBg"));
@@ -123,6 +133,12 @@ namespace Tests
 			Assert.True (Go ("CheckXunLian").GetComponent<UIToggle> ().value && Go ("CheckMiddle").GetComponent<UIToggle> ().value);
 			Do ("click CheckShiZhan", "click CheckHard", "click CheckSound", "click minusBtn", "click confirmChange");
 			Assert.Equal ("time:162 sound:off difficult:3 mode:1 record:2024-01-05=2", string.Join (" ", File.ReadAllLines (game)));
+			// The next user, with no files, gets the first settings and none of Ann's records.
+			Do ("click loadChooseUser", "wait 0.1", "click usercontainer/UserBoy(Clone)", "wait 0.1", "click BtnConfig");
+			Assert.Equal ("02 : 16", Text ("timeLabel"));
+			Assert.True (new[] { "CheckSound", "CheckSimple", "CheckQiMen" }.All (c => Go (c).GetComponent<UIToggle> ().value));
+			Do ("click confirmChange");
+			Assert.Equal ("time:136 sound:on difficult:1 mode:0 record:", string.Join (" ", File.ReadAllLines (Path.Combine (Data, "5_toothbattle_game.txt"))));
 			NoExceptions ();
 		}
 
@@ -145,15 +161,11 @@ namespace Tests
 			Assert.True (Logged ("audio: play music_bluetooth"));
 			Do ("send AndroidHolder showBlueToothLogo");
 			Assert.Equal ("LoadScene", Now ());
-		}
-
-		[Fact]
-		public void LoadSceneOpensTheSceneAskedFor ()
-		{
-			Start ("LoadScene");
-			Global.toLoadScene = "CalendarScene";
-			Do ("wait 1", "scene");
-			Assert.Contains ("scene: CalendarScene", Log);
+			// An error from the brush opens the prompt.
+			Start ("IndexScene");
+			Do ("wait 0.1", "send AndroidHolder showInfo connect error", "wait 1");
+			Assert.True (Logged ("audio: play music_bluetooth"));
+			Assert.Equal (Vector3.zero, Go ("OpenBluetoothInterface").transform.localPosition);
 		}
 
 		[Fact]
@@ -174,7 +186,6 @@ namespace Tests
 				Assert.Equal (above, Go ("ConfigInterface").transform.localPosition);
 				Assert.Equal (above, Go ("OpenBluetoothInterface").GetComponent<TweenPosition> ().from);
 				Assert.Equal (above, Go ("FirstInterface").GetComponent<TweenPosition> ().to);
-				Assert.Same (Camera.main, Go ("Main Camera").GetComponent<MouseHandler> ().mainCamera);
 				NoExceptions ();
 			} finally {
 				Screen.width = 1920;

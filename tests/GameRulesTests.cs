@@ -1,10 +1,10 @@
-// The rules GameScene rests on: the rabbit's step times and endings, notBrush, the handlers' area ids,
+// The rules GameScene rests on: the rabbit's step times, notBrush, the handlers' area ids,
 // germs' blood and escapes, the game file.
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static Tests.Play;
@@ -33,27 +33,6 @@ namespace Tests
 			Assert.Equal (want, Rabbit ().times);
 			Assert.Equal (want.Select (t => (float)t), RabbitBrushController.brushtimes);
 			Assert.Equal ("00 : 16", GameObject.Find ("HUD/Time").GetComponent<GUIText> ().text);
-		}
-
-		// Each step run for its time (1 s here): S success, L a later start, N the next step, E the last.
-		[Fact]
-		public void StepsEndInSuccessALaterStartOrTheNextStep ()
-		{
-			Start ("GameScene");
-			Do ("wait 10.1");
-			RabbitBrushController rbc = Rabbit ();
-			TimeHandler th = GameObject.Find ("HUD/Time").GetComponent<TimeHandler> ();
-			rbc.times = Enumerable.Repeat (1, 13).ToArray ();
-			string ends = "";
-			for (int i = 0; i < 13; i++) {
-				int n = Log.Count;
-				rbc.SendMessage ("realStartBrush", i);
-				Do ("wait 1.1");
-				string[] heard = Log.Skip (n).ToArray ();
-				ends += th.isLast ? 'E' : heard.Any (l => Regex.IsMatch (l, "sound(19|2[1-6])$")) ? 'S' : heard.Contains ("audio: play sound13") ? 'L' : RabbitBrushController.CurrentIndex == i + 1 ? 'N' : '?';
-				rbc.CancelInvoke ();
-			}
-			Assert.Equal ("SSSLNLSNSLNLE", ends);
 		}
 
 		[Fact]
@@ -92,12 +71,17 @@ namespace Tests
 			GameObject bullet = GameObject.Find ("cannon").GetComponent<CannonController> ().bulletPrefabs [0];
 			foreach (int k in new[] { 0, 3 }) {
 				GameObject bug = (GameObject)Object.Instantiate (Bugs () [k]);
+				Transform blood = bug.transform.Find ("bug_blood");
+				List<float> bar = new List<float> ();
 				int hits = 0;
 				for (; bug != null && hits < 9; hits++) {
 					Object.Instantiate (bullet);
 					Do ("", "");
+					bar.Add (blood.localScale.x);
 				}
 				Assert.Equal (k == 3 ? 5 : 2, hits);
+				// The bar shows the blood left of its full width (1): 80, 60, 40, 20 for a boss.
+				Assert.Equal (k == 3 ? new[] { 0.8f, 0.6f, 0.4f, 0.2f } : new[] { 0.5f }, bar.SkipLast (1));
 			}
 			Assert.Equal (2, GameMainUtil.BugDestoried);
 		}

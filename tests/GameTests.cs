@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static Tests.Play;
@@ -16,8 +17,9 @@ namespace Tests
 		static List<string> full;
 		static string fullData;
 		static List<float> starts = new List<float> ();
+		static int newStars;
 
-		// One whole session for jobs 9 and 12: the brush follows the rabbit's steps; a few looks on the way.
+		// One whole session for jobs 9 and 12: the brush follows the rabbit's steps but the last; a few looks on the way.
 		static void Session ()
 		{
 			if (full != null) {
@@ -32,13 +34,17 @@ namespace Tests
 			while (Time.unscaledTime < 172) {
 				if (GameMainUtil.GameState != 0 && RabbitBrushController.CurrentIndex != starts.Count - 1) {
 					starts.Add (Time.time);
-					Do ("device area " + Areas [RabbitBrushController.CurrentIndex]);
+					Do ("device area " + (RabbitBrushController.CurrentIndex < 12 ? Areas [RabbitBrushController.CurrentIndex] : -1));
 				} else {
 					Do (look < looks.Length && Time.unscaledTime >= looks [look].Item1 ? "show " + looks [look++].Item2 : "");
 				}
 			}
 			NoExceptions ();
-			Do ("click SuccessInterface/showBoxScene");
+			Do ("click SuccessInterface/showBoxScene", "wait 0.5");
+			Transform item = GameObject.Find ("ItemContainer/item" + BoxMainUtil.NewIndex / 6 + BoxMainUtil.NewIndex % 6 + "/Sprite").transform;
+			int stars = item.childCount;
+			Do ("wait 1");
+			newStars = item.childCount - stars;
 			full = Log;
 			fullData = Data;
 		}
@@ -100,9 +106,8 @@ namespace Tests
 			GameMainUtil.gameDifficult = 4;
 			Do ("wait 12.1");
 			Transform bugs = GameObject.Find ("Bugs").transform, bullets = GameObject.Find ("Bullets").transform;
-			// Three waves of one to three (difficulty 4) theme 3 germs on the lanes.
+			// Theme 3 germs on the lanes.
 			Do ("wait 6");
-			Assert.InRange (bugs.childCount, 4, 9);
 			foreach (Transform b in bugs) {
 				Assert.StartsWith ("bug_3_", b.name);
 				Assert.Contains (b.localPosition.y, GameMainUtil.allRoads);
@@ -117,10 +122,32 @@ namespace Tests
 			int shots = bullets.childCount;
 			Do ("send AndroidHolder fire");
 			Assert.Equal (shots + 1, bullets.childCount);
+			// Between steps (paused) the germs stand still (the bullets fly on).
+			Do ("wait 0.5");
+			Dictionary<Transform, Vector3> at = bugs.Cast<Transform> ().ToDictionary (b => b, b => b.localPosition);
+			Do ("wait 1.5");
+			Assert.Equal (GameState.Pause, GameMainUtil.GameState);
+			Assert.NotEmpty (bugs);
+			foreach (Transform b in bugs) {
+				Assert.Equal (at [b], b.localPosition);
+			}
 			Do ("wait 20");
 			Assert.True (GameMainUtil.failTime > 0);
 			Assert.Contains ("audio: play sound16", Log);
 			NoExceptions ();
+
+			// Waves every 3 s of one to three germs (difficulty 4), each size coming.
+			Start ("GameScene");
+			GameMainUtil.gameDifficult = 4;
+			Do ("wait 12.05");
+			bugs = GameObject.Find ("Bugs").transform;
+			List<int> waves = new List<int> ();
+			for (int i = 0, n = 0; i < 6; i++) {
+				waves.Add (bugs.childCount - n);
+				n = bugs.childCount;
+				Do ("wait 3");
+			}
+			Assert.Equal (new[] { 1, 2, 3 }, waves.Distinct ().OrderBy (w => w));
 		}
 
 		[Fact]
@@ -146,6 +173,11 @@ namespace Tests
 			Assert.Equal (GameState.Playing, GameMainUtil.GameState);
 			Do ("click OtherInterface/BtnPause", "click PauseInterface/hidePauseAndShowFirst", "wait 1");
 			Assert.Equal ("scene: IndexScene", Log.Last (l => l.StartsWith ("scene:")));
+
+			// The failure screen's buttons (nothing shows it): play again, or back to the index.
+			Start ("GameScene");
+			Do ("click FailureInterface/restartGame", "click FailureInterface/backToFirst");
+			Assert.Equal (new[] { "scene: GameScene", "scene: GameScene", "scene: IndexScene" }, Log.Where (l => l.StartsWith ("scene:")));
 		}
 
 		[Fact]
@@ -161,8 +193,18 @@ namespace Tests
 			Assert.Contains ("record:" + today + "=1", File.ReadAllLines (Path.Combine (fullData, "7_toothbattle_game.txt")));
 			Assert.Single (File.ReadAllLines (Path.Combine (fullData, "7_toothbattle_box.txt")) [0].Split (':', ','), v => v == "1");
 			Assert.Contains ("audio: play sound18", full);
-			Assert.Matches ("^Kim\\|" + today + " [0-9:]+\\|12,12,12,10,10,10,10,10,10,10,10,10,10\\|\\d+\\|1:[01]{24}\\|136\\|android\\|info$", File.ReadAllText (Path.Combine (fullData, "uploads.txt")).Trim ());
+			// The upload: each step's brushed time, the last (not brushed) less than its 10 s.
+			Match up = Regex.Match (File.ReadAllText (Path.Combine (fullData, "uploads.txt")).Trim (), "^Kim\\|" + today + " [0-9:]+\\|12,12,12,10,10,10,10,10,10,10,10,10,([0-9.]+)\\|\\d+\\|1:[01]{24}\\|136\\|android\\|info$");
+			Assert.InRange (float.Parse (up.Groups [1].Value), 0, 9);
+			// The album button: the album shows the new item's star.
 			Assert.Equal ("scene: BoxScene", full.Last (l => l.StartsWith ("scene:")));
+			Assert.Equal (1, newStars);
+
+			// A second session the same day (a short one, from the index) adds one to the day's record.
+			Start ("IndexScene");
+			File.WriteAllText (Path.Combine (Data, "_toothbattle_game.txt"), "time:19\nrecord:" + today + "=1\n");
+			Do ("device connect", "click checkBluetooth", "wait 55");
+			Assert.Contains ("record:" + today + "=2", File.ReadAllLines (Path.Combine (Data, "_toothbattle_game.txt")));
 
 			// iOS: the native layer gets the upload (it prints to the host process's stdout).
 			Process p = Process.Start (new ProcessStartInfo ("dotnet", "\"" + Path.Combine (AppContext.BaseDirectory, "Host.dll") + "\" --platform IPhonePlayer --scene GameScene --data \"" + Data + "/ios\"") {
@@ -185,9 +227,17 @@ namespace Tests
 			Assert.Equal ("B42", GameMainUtil.BrushId);
 			Assert.True (BoxRecordInterface.hasBrushId);
 			Assert.DoesNotContain (Log, l => l.StartsWith ("activity: areaCheck"));
-			Do ("device area 0", "wait 8");
+			// Mode 0 fires on any brushed area, mode 1 only on the step's.
+			Do ("device area 5", "wait 8");
 			Assert.Contains ("activity: areaCheck 0 0", Log);
 			Assert.True (GameObject.Find ("Bullets").transform.childCount > 0);
+			GameMainUtil.mode = 1;
+			Func<int> shots = () => Log.Count (l => l == "audio: play music_fire");
+			int fired = shots ();
+			Do ("wait 2");
+			Assert.Equal (fired, shots ());
+			Do ("device area 0", "wait 1");
+			Assert.True (shots () > fired);
 			Do ("device disconnect", "wait 2.5");
 			Assert.Equal (Vector3.zero, Scale ("HUD/BlueToothLogo"));
 
@@ -226,9 +276,12 @@ namespace Tests
 			}
 			Assert.Equal (2, Log.Count (l => l == "audio: play music_bg"));
 
+			// Sound off, a short session to its end with kills: not a sound.
 			Start ("GameScene");
 			GameMainUtil.soundOn = false;
-			Do ("wait 11", "hold 1500 540 1", "click OtherInterface/BtnPause", "click PauseInterface/resumeGame");
+			GameMainUtil.totalGameTime = 19;
+			Do ("wait 11", "hold 1500 540 1", "click OtherInterface/BtnPause", "click PauseInterface/resumeGame", "hold 1500 540 42");
+			Assert.NotEqual ("0", GameObject.Find ("SuccessInterface/BugNum").GetComponent<UILabel> ().text);
 			Assert.DoesNotContain (Log, l => l.StartsWith ("audio:"));
 		}
 	}

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Tests.Play;
@@ -22,6 +23,10 @@ namespace Tests
 			Assert.Equal (player.transform.position + new Vector3 (0, 0, -10), Camera.main.transform.position);
 			Assert.True (Logged ("audio: play Gun"));
 			Assert.Equal (20, GameObject.Find ("rocket(Clone)").GetComponent<Rigidbody2D> ().velocity.x);
+			// Facing left, it flies left.
+			player.GetComponent<PlayerControl> ().facingRight = false;
+			Do ("button Fire1");
+			Assert.Equal (-20, Player.FindAll ("rocket(Clone)").Last ().GetComponent<Rigidbody2D> ().velocity.x);
 			GameObject.Find ("Score").GetComponent<Score> ().score = 5;
 			Do ("wait 1");
 			Assert.Equal ("Score: 5", GameObject.Find ("ScoreShadow").GetComponent<GUIText> ().text);
