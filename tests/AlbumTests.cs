@@ -3,22 +3,13 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.FrontTests;
 using static Tests.Play;
 
 namespace Tests
 {
 	public class AlbumTests
 	{
-		static string Sprite (string path)
-		{
-			return GameObject.Find (path).GetComponent<UISprite> ().spriteName;
-		}
-
-		static string Text (string path)
-		{
-			return GameObject.Find (path).GetComponent<UILabel> ().text;
-		}
-
 		static void Write (string file, string text)
 		{
 			File.WriteAllText (Path.Combine (Data, file), text);
