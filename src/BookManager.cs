@@ -78,8 +78,11 @@ public class BookManager : MonoBehaviour {
 	}
 
 	#region 按钮事件
+	// Opens the book as open does, then at page p with the alpha that p page steps give.
 	public void goToPage(int p) {
+		open();
 		currentPage = p;
+		targetAlpha = fadeOfEveryPage * p;
 	}
 
 	public void nextPage() {

@@ -103,7 +103,7 @@ public class CannonController : MonoBehaviour
 		}
 		// utheme "1" to "5" picks bulletPrefabs 0 to 4. int.Parse throws on a non-numeric theme.
 		int num4 = int.Parse(Global.utheme) - 1;
-		GameObject gameObject2 = UnityEngine.Object.Instantiate(this.bulletPrefabs[num4], new Vector3(-GameMainUtil.bugBeginX + 0.5f, num3, 0f), new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+		GameObject gameObject2 = UnityEngine.Object.Instantiate(this.bulletPrefabs[num4], new Vector3(-GameMainUtil.bugBeginX + 0.5f, num3, 0f), Quaternion.identity) as GameObject;
 		gameObject2.transform.parent = this.bulletRoot.transform;
 		BulletController component = gameObject2.GetComponent<BulletController>();
 		GameMainUtil.audioController.playFire();

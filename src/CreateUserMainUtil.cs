@@ -21,6 +21,10 @@ public class CreateUserMainUtil : MonoBehaviour
 	public void createUser ()
 	{
 		string uname = GameObject.Find ("NameInput").GetComponent<UIInput> ().value;
+		// The user list parts its entries with ':', ';', '=' and '>', so a name keeps none of them.
+		foreach (char c in ":;=>") {
+			uname = uname.Replace (c.ToString (), string.Empty);
+		}
 		if (string.IsNullOrEmpty (uname)) {
 			return;
 		}

@@ -17,11 +17,13 @@ public class IndexAndroidHandler : MonoBehaviour {
 	private string str5 = string.Empty;
 
 	/// <summary>
-	/// Calls STBInit and reschedules itself every 2 seconds. The chain only ends when Update sees a
-	/// connection and cancels this component's Invokes. Skipped in the editor.
+	/// Calls STBInit and reschedules itself every 2 seconds, replacing any call already pending, so
+	/// one chain runs. It only ends when Update sees a connection and cancels this component's
+	/// Invokes. Skipped in the editor.
 	/// </summary>
 	public void InitBlueTooth() {		
 		if (Application.isEditor) { return; }
+		CancelInvoke("InitBlueTooth");
 		str3 = "init bluetooth" + Random.Range ( 0, 10 );
 		AndroidShare.getInstance().STBInit();
 		Invoke("InitBlueTooth", 2);

@@ -243,6 +243,7 @@ public class OldMainUtil : MonoBehaviour
 						recorString = recorString.Substring (0, recorString.Length - 1);
 				}
 				sw.WriteLine ("record:" + recorString);
+				sw.WriteLine ("book:" + bookNum + "=" + bookPage);
 				sw.Close ();
 				sw.Dispose ();
 		}

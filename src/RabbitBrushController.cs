@@ -417,6 +417,8 @@ public class RabbitBrushController : MonoBehaviour {
 		
 		tooth1.SetActive (true);
 		tooth2.SetActive (false);
+		// Step 3 stops for the water again on the next run.
+		ingore = false;
 	}
 	
 	public void pause(){

@@ -266,6 +266,8 @@ public class RabbitBrushController_old : MonoBehaviour {
 		
 		tooth1.SetActive (true);
 		tooth2.SetActive (false);
+		// Step 3 stops for the water again on the next run.
+		ingore = false;
 	}
 	
 	public void pause(){

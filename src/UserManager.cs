@@ -171,8 +171,8 @@ public class UserManager : MonoBehaviour
 
 		private void createUserItem (User user, int i)
 		{
-				// The bare object is kept only when uhead is neither "boy" nor "girl".
-				GameObject userObject = new GameObject ();
+				// uhead must be "boy" or "girl"; any other head leaves userObject null.
+				GameObject userObject = null;
 				if (user.uhead == "boy") {
 						userObject = (GameObject)Instantiate (Resources.Load ("UserBoy"));
 				} else if (user.uhead == "girl") {

@@ -72,7 +72,8 @@ namespace Tests
 			Do ("click createUser");
 			Assert.Equal ("users:4=Bob>boy>1", Users ());
 			Assert.Equal ("CreateUserScene", Now ());
-			Do ("send NameInput Insert Ann", "click setGirl", "click createUser");
+			// The list's separators are left out of the name.
+			Do ("send NameInput Insert A;n:n=>", "click setGirl", "click createUser");
 			Assert.Equal ("users:4=Bob>boy>1;5=Ann>girl>", Users ());
 			Assert.Equal ("5 Ann girl 1", Current ());
 			Assert.Equal ("ChooseThemeScene", Now ());
@@ -166,6 +167,11 @@ namespace Tests
 			Do ("wait 0.1", "send AndroidHolder showInfo connect error", "wait 1");
 			Assert.True (Logged ("audio: play music_bluetooth"));
 			Assert.Equal (Vector3.zero, Go ("OpenBluetoothInterface").transform.localPosition);
+			// While the brush stays away, the SDK is started once every 2 s and once each check
+			// (every 101 frames), in one chain.
+			Start ("IndexScene");
+			Do ("wait 20");
+			Assert.True (Log.Count (l => l == "sdk: STBInit") <= 12);
 		}
 
 		[Fact]

@@ -68,7 +68,7 @@ namespace Tests
 			Assert.True (Active ("BookCube3/Lock"));
 			Assert.Equal (9, GameObject.Find ("Book2").GetComponent<BookManager> ().maxPage);
 			OldMainUtil.SaveSetting ();
-			Assert.Equal ("time:3\nsound:on\ndifficult:2\nrecord:2026-12-01=2\n", File.ReadAllText (Path.Combine (Data, "toothbattle.txt")));
+			Assert.Equal ("time:3\nsound:on\ndifficult:2\nrecord:2026-12-01=2\nbook:2=9\n", File.ReadAllText (Path.Combine (Data, "toothbattle.txt")));
 
 			Do ("click initStartBrush");
 			Assert.True (Active ("RabbitContainer/brush0"));
@@ -85,6 +85,10 @@ namespace Tests
 			Assert.True (Logged ("audio: play sound16"));
 			Do ("wait 4.1");
 			Assert.True (Active ("RabbitContainer/brush4"));
+			// Reset and run again: step 3 stops for the water once more.
+			Do ("send RabbitContainer initState", "click initStartBrush", "wait 36.5");
+			Assert.True (Active ("Water1"));
+			Assert.False (Active ("RabbitContainer/brush3"));
 
 			Assert.False (Logged ("audio: play music_bluetooth"));
 			IndexAndroidHandler_Orgin.CheckBluetooth ();
