@@ -72,7 +72,7 @@ public class AndroidHandler_Orgin : MonoBehaviour {
 			callActivity("bluetoothCheck");
 			Invoke("resetBluetoothCheck", 2f);
 		}
-		if (callAreaCheck && GameMainUtil.GameState == 1)
+		if (callAreaCheck && GameMainUtil.GameState == GameState.Playing)
 		{
 			callAreaCheck = false;
 			callActivity("areaCheck", getAreaId(), GameMainUtil.mode);

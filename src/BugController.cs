@@ -30,13 +30,12 @@ public class BugController : MonoBehaviour
 
 	private void Start()
 	{
-		foreach (Transform transform in base.transform)
+		foreach (Transform child in this.transform)
 		{
-			bool flag = transform.name == "bug_blood";
-			if (flag)
+			if (child.name == "bug_blood")
 			{
-				this.bloodObj = transform.gameObject;
-				this.bloodScaleX = transform.localScale.x;
+				this.bloodObj = child.gameObject;
+				this.bloodScaleX = child.localScale.x;
 				break;
 			}
 		}
@@ -45,15 +44,13 @@ public class BugController : MonoBehaviour
 		// -bugBeginX.
 		hashtable.Add("x", -GameMainUtil.bugBeginX);
 		this.time = 20f;
-		bool flag2 = this.isBoss;
-		if (flag2)
+		if (this.isBoss)
 		{
 			this.time = 30f;
-			// The integer Range excludes its upper bound, so num is 1 to 3 and the boss intro
+			// The integer Range excludes its upper bound, so roll is 1 to 3 and the boss intro
 			// sound plays one time in three.
-			int num = UnityEngine.Random.Range(1, 4);
-			bool flag3 = num == 2;
-			if (flag3)
+			int roll = UnityEngine.Random.Range(1, 4);
+			if (roll == 2)
 			{
 				AudioController.Play(29);
 			}
@@ -67,65 +64,43 @@ public class BugController : MonoBehaviour
 		}
 		else
 		{
-			// num2 is 0 to 17, but only 0 to 5 play a sound, so about one regular germ in three
+			// sound is 0 to 17, but only 0 to 5 play a sound, so about one regular germ in three
 			// speaks on arrival.
-			int num2 = UnityEngine.Random.Range(0, 18);
-			while (num2 == this.lastSound1)
+			int sound = UnityEngine.Random.Range(0, 18);
+			while (sound == this.lastSound1)
 			{
-				num2 = UnityEngine.Random.Range(0, 18);
+				sound = UnityEngine.Random.Range(0, 18);
 			}
-			bool flag4 = num2 == 0;
-			if (flag4)
+			if (sound == 0)
 			{
 				AudioController.Play(27);
 			}
-			else
+			else if (sound == 1)
 			{
-				bool flag5 = num2 == 1;
-				if (flag5)
-				{
-					AudioController.Play(28);
-				}
-				else
-				{
-					bool flag6 = num2 == 2;
-					if (flag6)
-					{
-						AudioController.Play(38);
-					}
-					else
-					{
-						bool flag7 = num2 == 3;
-						if (flag7)
-						{
-							AudioController.Play(42);
-						}
-						else
-						{
-							bool flag8 = num2 == 4;
-							if (flag8)
-							{
-								AudioController.Play(36);
-							}
-							else
-							{
-								bool flag9 = num2 == 5;
-								if (flag9)
-								{
-									AudioController.Play(37);
-								}
-							}
-						}
-					}
-				}
+				AudioController.Play(28);
 			}
-			this.lastSound1 = num2;
+			else if (sound == 2)
+			{
+				AudioController.Play(38);
+			}
+			else if (sound == 3)
+			{
+				AudioController.Play(42);
+			}
+			else if (sound == 4)
+			{
+				AudioController.Play(36);
+			}
+			else if (sound == 5)
+			{
+				AudioController.Play(37);
+			}
+			this.lastSound1 = sound;
 		}
 		hashtable.Add("time", this.time);
 		hashtable.Add("easetype", iTween.EaseType.linear);
 		iTween.MoveTo(this.transform.gameObject, hashtable);
 	}
-
 	/// <summary>
 	/// Second step of the boss sound chain: sound 41 now, and the same no-op y tween calls
 	/// playBossSound2 3 seconds later.
@@ -147,10 +122,9 @@ public class BugController : MonoBehaviour
 
 	private void Update()
 	{
-		// Germs freeze whenever GameState is not 1 and carry on from where they were when it
-		// returns to 1.
-		bool flag = GameMainUtil.GameState != 1;
-		if (flag)
+		// Germs freeze whenever GameState is not Playing and carry on from where they were when
+		// it returns to Playing.
+		if (GameMainUtil.GameState != GameState.Playing)
 		{
 			iTween.Pause(this.gameObject);
 		}
@@ -164,85 +138,65 @@ public class BugController : MonoBehaviour
 	{
 		// On reaching either castle tag, the germ counts an escape, leaves fireworks, removes
 		// itself and sets the timer's fail flag.
-		bool flag = col.gameObject.tag == "castle" || col.gameObject.tag == "castle2";
-		if (flag)
+		if (col.gameObject.tag == "castle" || col.gameObject.tag == "castle2")
 		{
-			TimeHandler component = GameObject.Find("Time").GetComponent<TimeHandler>();
+			TimeHandler timeHandler = GameObject.Find("Time").GetComponent<TimeHandler>();
 			GameMainUtil.failTime++;
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.fireworksPrefab, base.transform.localPosition, new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
+			UnityEngine.Object.Instantiate(this.fireworksPrefab, this.transform.localPosition, new Quaternion(0f, 0f, 0f, 0f));
 			iTween.Pause(this.transform.gameObject);
 			UnityEngine.Object.Destroy(this.transform.gameObject);
-			component.fail = true;
+			timeHandler.fail = true;
 		}
-		else
+		else if (col.gameObject.tag == "bullet")
 		{
-			bool flag2 = col.gameObject.tag == "bullet";
-			if (flag2)
+			if (this.isBoss)
 			{
-				bool flag3 = this.isBoss;
-				if (flag3)
-				{
-					// Blood starts at 100, so a boss needs 5 hits and a normal germ needs 2.
-					this.blood -= 20f;
-				}
-				else
-				{
-					this.blood -= 50f;
-				}
-				bool flag4 = this.blood <= 0f;
-				if (flag4)
-				{
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(this.fireworksPrefab, base.transform.localPosition, new Quaternion(0f, 0f, 0f, 0f)) as GameObject;
-					iTween.Pause(this.transform.gameObject);
-					UnityEngine.Object.Destroy(this.transform.gameObject);
-					GameMainUtil.BugDestoried++;
-					GameMainUtil.audioController.playBuggo();
-					// Only 0 to 3 play an extra voice, so about one kill in three gets one on top
-					// of playBuggo.
-					int num = UnityEngine.Random.Range(0, 12);
-					while (num == this.lastSound2)
-					{
-						num = UnityEngine.Random.Range(0, 12);
-					}
-					bool flag5 = num == 0;
-					if (flag5)
-					{
-						AudioController.Play(43);
-					}
-					else
-					{
-						bool flag6 = num == 1;
-						if (flag6)
-						{
-							AudioController.Play(44);
-						}
-						else
-						{
-							bool flag7 = num == 2;
-							if (flag7)
-							{
-								AudioController.Play(45);
-							}
-							else
-							{
-								bool flag8 = num == 3;
-								if (flag8)
-								{
-									AudioController.Play(30);
-								}
-							}
-						}
-					}
-					this.lastSound2 = num;
-				}
-				else
-				{
-					this.bloodObj.transform.localScale = new Vector3(this.bloodScaleX * this.blood / 100f, this.bloodObj.transform.localScale.y, this.bloodObj.transform.localScale.z);
-				}
-				// The bullet is destroyed by any germ it touches, whether or not the hit kills.
-				iTween.Pause(col.transform.gameObject);
-				UnityEngine.Object.Destroy(col.transform.gameObject);
+				// Blood starts at 100, so a boss needs 5 hits and a normal germ needs 2.
+				this.blood -= 20f;
 			}
+			else
+			{
+				this.blood -= 50f;
+			}
+			if (this.blood <= 0f)
+			{
+				UnityEngine.Object.Instantiate(this.fireworksPrefab, this.transform.localPosition, new Quaternion(0f, 0f, 0f, 0f));
+				iTween.Pause(this.transform.gameObject);
+				UnityEngine.Object.Destroy(this.transform.gameObject);
+				GameMainUtil.BugDestoried++;
+				GameMainUtil.audioController.playBuggo();
+				// Only 0 to 3 play an extra voice, so about one kill in three gets one on top
+				// of playBuggo.
+				int sound = UnityEngine.Random.Range(0, 12);
+				while (sound == this.lastSound2)
+				{
+					sound = UnityEngine.Random.Range(0, 12);
+				}
+				if (sound == 0)
+				{
+					AudioController.Play(43);
+				}
+				else if (sound == 1)
+				{
+					AudioController.Play(44);
+				}
+				else if (sound == 2)
+				{
+					AudioController.Play(45);
+				}
+				else if (sound == 3)
+				{
+					AudioController.Play(30);
+				}
+				this.lastSound2 = sound;
+			}
+			else
+			{
+				this.bloodObj.transform.localScale = new Vector3(this.bloodScaleX * this.blood / 100f, this.bloodObj.transform.localScale.y, this.bloodObj.transform.localScale.z);
+			}
+			// The bullet is destroyed by any germ it touches, whether or not the hit kills.
+			iTween.Pause(col.transform.gameObject);
+			UnityEngine.Object.Destroy(col.transform.gameObject);
 		}
 	}
 }

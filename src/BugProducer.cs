@@ -28,11 +28,9 @@ public class BugProducer : MonoBehaviour
 
 	private void createBug()
 	{
-		bool flag = GameMainUtil.GameState == 0;
-		if (!flag)
+		if (GameMainUtil.GameState != 0)
 		{
-			bool isHalf = this.timeHandler.isHalf;
-			if (isHalf)
+			if (this.timeHandler.isHalf)
 			{
 				BugProducer.direction = 1;
 			}
@@ -41,56 +39,39 @@ public class BugProducer : MonoBehaviour
 				BugProducer.direction = 0;
 			}
 			// The upper bound is exclusive: gameDifficult 4 gives 1 to 3 germs per wave.
-			int num = UnityEngine.Random.Range(1, GameMainUtil.gameDifficult);
-			for (int i = 0; i < num; i++)
+			int count = UnityEngine.Random.Range(1, GameMainUtil.gameDifficult);
+			for (int i = 0; i < count; i++)
 			{
 				// The lane is picked from five entries, so allRoads needs at least five.
-				int num2 = UnityEngine.Random.Range(0, 5);
-				int num3 = 0;
+				int road = UnityEngine.Random.Range(0, 5);
+				int prefabIndex = 0;
 				// The theme picks a slice of bugPrefabs: "1" gives 0–3, "2" 4–8, "3" 9–11, "4"
 				// 12–15, "5" 16 to the end. Any other value uses prefab 0.
-				bool flag2 = Global.utheme == "1";
-				if (flag2)
+				if (Global.utheme == "1")
 				{
-					num3 = UnityEngine.Random.Range(0, 4);
+					prefabIndex = UnityEngine.Random.Range(0, 4);
 				}
-				else
+				else if (Global.utheme == "2")
 				{
-					bool flag3 = Global.utheme == "2";
-					if (flag3)
-					{
-						num3 = UnityEngine.Random.Range(4, 9);
-					}
-					else
-					{
-						bool flag4 = Global.utheme == "3";
-						if (flag4)
-						{
-							num3 = UnityEngine.Random.Range(9, 12);
-						}
-						else
-						{
-							bool flag5 = Global.utheme == "4";
-							if (flag5)
-							{
-								num3 = UnityEngine.Random.Range(12, 16);
-							}
-							else
-							{
-								bool flag6 = Global.utheme == "5";
-								if (flag6)
-								{
-									num3 = UnityEngine.Random.Range(16, this.bugPrefabs.Length);
-								}
-							}
-						}
-					}
+					prefabIndex = UnityEngine.Random.Range(4, 9);
 				}
-				GameObject gameObject = UnityEngine.Object.Instantiate(this.bugPrefabs[num3], new Vector3(GameMainUtil.bugBeginX, GameMainUtil.allRoads[num2], 0f), this.transform.rotation) as GameObject;
-				gameObject.transform.parent = this.bugRoot.transform;
+				else if (Global.utheme == "3")
+				{
+					prefabIndex = UnityEngine.Random.Range(9, 12);
+				}
+				else if (Global.utheme == "4")
+				{
+					prefabIndex = UnityEngine.Random.Range(12, 16);
+				}
+				else if (Global.utheme == "5")
+				{
+					prefabIndex = UnityEngine.Random.Range(16, this.bugPrefabs.Length);
+				}
+				GameObject bug = UnityEngine.Object.Instantiate(this.bugPrefabs[prefabIndex], new Vector3(GameMainUtil.bugBeginX, GameMainUtil.allRoads[road], 0f), this.transform.rotation) as GameObject;
+				bug.transform.parent = this.bugRoot.transform;
 				// The position is set again after parenting, so the spawn coordinates apply in the
 				// local space of Bugs.
-				gameObject.transform.localPosition = new Vector3(GameMainUtil.bugBeginX, GameMainUtil.allRoads[num2], 0f);
+				bug.transform.localPosition = new Vector3(GameMainUtil.bugBeginX, GameMainUtil.allRoads[road], 0f);
 			}
 		}
 	}

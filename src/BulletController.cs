@@ -24,8 +24,7 @@ public class BulletController : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = this.transform.localPosition.x > GameMainUtil.bugBeginX;
-		if (flag)
+		if (this.transform.localPosition.x > GameMainUtil.bugBeginX)
 		{
 			iTween.Pause(this.transform.gameObject);
 			UnityEngine.Object.Destroy(this.transform.gameObject);

@@ -84,6 +84,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Rad2Deg = 57.29578f;
 		public static float Atan (float f) { return (float)Math.Atan (f); }
 		public static float Clamp01 (float f) { return Math.Max (0, Math.Min (1, f)); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
