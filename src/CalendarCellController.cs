@@ -26,46 +26,46 @@ public class CalendarCellController : MonoBehaviour
 		// 42 cells are six weeks, enough for a 31-day month that starts on Saturday (6 + 31 = 37
 		// cells).
 		this.cells = new GameObject[42];
-		GameObject gameObject = GameObject.Find("CalendarInterface/LabelMonth");
-		this.monthLabel = gameObject.GetComponent<UILabel>();
-		gameObject.transform.localPosition = gameObject.transform.localPosition * GameMainUtil.GameScale;
-		this.monthLabel.fontSize = (int)((float)this.monthLabel.fontSize * GameMainUtil.GameScale);
-		this.monthLabel.width = (int)((float)this.monthLabel.width * GameMainUtil.GameScale);
-		this.monthLabel.height = (int)((float)this.monthLabel.height * GameMainUtil.GameScale);
+		GameObject monthObject = GameObject.Find("CalendarInterface/LabelMonth");
+		this.monthLabel = monthObject.GetComponent<UILabel>();
+		monthObject.transform.localPosition = monthObject.transform.localPosition * GameMainUtil.GameScale;
+		this.monthLabel.fontSize = (int)(this.monthLabel.fontSize * GameMainUtil.GameScale);
+		this.monthLabel.width = (int)(this.monthLabel.width * GameMainUtil.GameScale);
+		this.monthLabel.height = (int)(this.monthLabel.height * GameMainUtil.GameScale);
 		for (int i = 1; i < 8; i++)
 		{
-			GameObject gameObject2 = GameObject.Find("CalendarInterface/Day" + i);
-			UILabel component = gameObject2.GetComponent<UILabel>();
-			gameObject2.transform.localPosition = gameObject2.transform.localPosition * GameMainUtil.GameScale;
-			component.fontSize = (int)((float)component.fontSize * GameMainUtil.GameScale);
-			component.height = (int)((float)component.height * GameMainUtil.GameScale);
+			GameObject dayObject = GameObject.Find("CalendarInterface/Day" + i);
+			UILabel dayLabel = dayObject.GetComponent<UILabel>();
+			dayObject.transform.localPosition = dayObject.transform.localPosition * GameMainUtil.GameScale;
+			dayLabel.fontSize = (int)(dayLabel.fontSize * GameMainUtil.GameScale);
+			dayLabel.height = (int)(dayLabel.height * GameMainUtil.GameScale);
 		}
-		int num = 1;
+		int cellNumber = 1;
 		for (int i = 1; i < 7; i++)
 		{
 			for (int j = 1; j < 8; j++)
 			{
-				GameObject gameObject3 = UnityEngine.Object.Instantiate(this.cellPrefab, Vector3.zero, this.transform.rotation) as GameObject;
-				gameObject3.transform.parent = this.container.transform;
+				GameObject cell = UnityEngine.Object.Instantiate(this.cellPrefab, Vector3.zero, this.transform.rotation) as GameObject;
+				cell.transform.parent = this.container.transform;
 				// Columns step 135 from -405 and rows step 120 from 200, before scaling. The first
 				// cell is at (-405, 200) and the last at (405, -400).
-				gameObject3.transform.localPosition = new Vector3((float)(-405 + (j - 1) * 135), (float)(200 - (i - 1) * 120), 0f) * GameMainUtil.GameScale;
-				gameObject3.transform.localScale = Vector3.one;
-				gameObject3.name = "Cell" + num;
-				UISprite component2 = gameObject3.GetComponent<UISprite>();
-				component2.width = (int)((float)component2.width * GameMainUtil.GameScale);
-				component2.height = (int)((float)component2.height * GameMainUtil.GameScale);
-				// The lookup by path depends on the unique name "Cell" + num set just above.
-				UISprite component3 = GameObject.Find("CellContainer/Cell" + num + "/Sprite").GetComponent<UISprite>();
-				component3.width = (int)((float)component3.width * GameMainUtil.GameScale);
-				component3.height = (int)((float)component3.height * GameMainUtil.GameScale);
-				GameObject gameObject4 = GameObject.Find("CellContainer/Cell" + num + "/Label");
-				gameObject4.transform.localPosition = gameObject4.transform.localPosition * GameMainUtil.GameScale;
-				UILabel component4 = gameObject4.GetComponent<UILabel>();
-				component4.fontSize = (int)((float)component4.fontSize * GameMainUtil.GameScale);
-				component4.height = (int)((float)component4.height * GameMainUtil.GameScale);
-				this.cells[num - 1] = gameObject3;
-				num++;
+				cell.transform.localPosition = new Vector3(-405 + (j - 1) * 135, 200 - (i - 1) * 120, 0f) * GameMainUtil.GameScale;
+				cell.transform.localScale = Vector3.one;
+				cell.name = "Cell" + cellNumber;
+				UISprite cellSprite = cell.GetComponent<UISprite>();
+				cellSprite.width = (int)(cellSprite.width * GameMainUtil.GameScale);
+				cellSprite.height = (int)(cellSprite.height * GameMainUtil.GameScale);
+				// The lookup by path depends on the unique name "Cell" + cellNumber set just above.
+				UISprite starSprite = GameObject.Find("CellContainer/Cell" + cellNumber + "/Sprite").GetComponent<UISprite>();
+				starSprite.width = (int)(starSprite.width * GameMainUtil.GameScale);
+				starSprite.height = (int)(starSprite.height * GameMainUtil.GameScale);
+				GameObject labelObject = GameObject.Find("CellContainer/Cell" + cellNumber + "/Label");
+				labelObject.transform.localPosition = labelObject.transform.localPosition * GameMainUtil.GameScale;
+				UILabel cellLabel = labelObject.GetComponent<UILabel>();
+				cellLabel.fontSize = (int)(cellLabel.fontSize * GameMainUtil.GameScale);
+				cellLabel.height = (int)(cellLabel.height * GameMainUtil.GameScale);
+				this.cells[cellNumber - 1] = cell;
+				cellNumber++;
 			}
 		}
 		this.showToday();
@@ -90,108 +90,93 @@ public class CalendarCellController : MonoBehaviour
 		this.cmonth = month;
 		this.monthLabel.text = this.cyear + "年" + this.cmonth + "月";
 		System.DateTime dateTime = new System.DateTime(year, month, 1);
-		// Sunday is the first column. num is the count of blank leading cells, 0 for Sunday up to
-		// 6 for Saturday.
-		string text = dateTime.DayOfWeek.ToString();
-		int num = 0;
-		switch (text)
+		// Sunday is the first column. blankCells is the count of blank leading cells, 0 for Sunday
+		// up to 6 for Saturday.
+		string dayOfWeek = dateTime.DayOfWeek.ToString();
+		int blankCells = 0;
+		switch (dayOfWeek)
 		{
 		case "Saturday":
-			num = 6;
+			blankCells = 6;
 			break;
 		case "Sunday":
-			num = 0;
+			blankCells = 0;
 			break;
 		case "Monday":
-			num = 1;
+			blankCells = 1;
 			break;
 		case "Tuesday":
-			num = 2;
+			blankCells = 2;
 			break;
 		case "Wednesday":
-			num = 3;
+			blankCells = 3;
 			break;
 		case "Thursday":
-			num = 4;
+			blankCells = 4;
 			break;
 		case "Friday":
-			num = 5;
+			blankCells = 5;
 			break;
 		}
 		int daysOfMonth = this.getDaysOfMonth(year, month);
 		// A 30-day month that starts on Wednesday hides cells 0–2, shows days 1–30 in cells 3–32
 		// and hides cells 33–41.
-		int num3 = num + daysOfMonth;
+		int shownCells = blankCells + daysOfMonth;
 		for (int i = 0; i < 42; i++)
 		{
-			GameObject gameObject = this.cells[i];
-			bool flag = i < num;
-			if (flag)
+			GameObject cell = this.cells[i];
+			if (i < blankCells)
 			{
 				// Cells are hidden by zero scale, not deactivated, because GameObject.Find skips
 				// inactive objects and the later path lookups would fail.
-				gameObject.transform.localScale = Vector3.zero;
+				cell.transform.localScale = Vector3.zero;
 			}
-			else
+			else if (i < shownCells)
 			{
-				bool flag2 = i < num3;
-				if (flag2)
+				cell.transform.localScale = Vector3.one;
+				GameObject labelObject = GameObject.Find("CellContainer/Cell" + (i + 1) + "/Label");
+				UILabel label = labelObject.GetComponent<UILabel>();
+				int day = i - blankCells + 1;
+				label.text = day + string.Empty;
+				// The key is year-MM-dd, with month and day padded to two digits. It has to
+				// match the keys in recordMap.
+				string dateKey = string.Concat(new object[]
 				{
-					gameObject.transform.localScale = Vector3.one;
-					GameObject gameObject2 = GameObject.Find("CellContainer/Cell" + (i + 1) + "/Label");
-					UILabel component = gameObject2.GetComponent<UILabel>();
-					int num4 = i - num + 1;
-					component.text = num4 + string.Empty;
-					// The key is year-MM-dd, with month and day padded to two digits. It has to
-					// match the keys in recordMap.
-					string format = string.Concat(new object[]
+					year,
+					"-",
+					(month <= 9) ? ("0" + month) : (string.Empty + month),
+					"-",
+					(day <= 9) ? ("0" + day) : (string.Empty + day)
+				});
+				string name = "CellContainer/Cell" + (i + 1) + "/Sprite";
+				UISprite sprite = GameObject.Find(name).GetComponent<UISprite>();
+				if (GameMainUtil.recordMap.ContainsKey(dateKey))
+				{
+					// 0 gives an empty star, 1 a half star and more than 1 a full star. A
+					// negative value leaves the sprite as it was. int.Parse throws if the
+					// value is not numeric.
+					int count = int.Parse(GameMainUtil.recordMap[dateKey].ToString());
+					if (count == 1)
 					{
-						year,
-						"-",
-						(month <= 9) ? ("0" + month) : (string.Empty + month),
-						"-",
-						(num4 <= 9) ? ("0" + num4) : (string.Empty + num4)
-					});
-					string name = "CellContainer/Cell" + (i + 1) + "/Sprite";
-					UISprite component2 = GameObject.Find(name).GetComponent<UISprite>();
-					bool flag3 = GameMainUtil.recordMap.ContainsKey(format);
-					if (flag3)
-					{
-						// 0 gives an empty star, 1 a half star and more than 1 a full star. A
-						// negative value leaves the sprite as it was. int.Parse throws if the
-						// value is not numeric.
-						int num5 = int.Parse(GameMainUtil.recordMap[format].ToString());
-						bool flag4 = num5 == 1;
-						if (flag4)
-						{
-							component2.spriteName = "starhalf";
-						}
-						else
-						{
-							bool flag5 = num5 > 1;
-							if (flag5)
-							{
-								component2.spriteName = "starfull";
-							}
-							else
-							{
-								bool flag6 = num5 == 0;
-								if (flag6)
-								{
-									component2.spriteName = "starempty";
-								}
-							}
-						}
+						sprite.spriteName = "starhalf";
 					}
-					else
+					else if (count > 1)
 					{
-						component2.spriteName = "starempty";
+						sprite.spriteName = "starfull";
+					}
+					else if (count == 0)
+					{
+						sprite.spriteName = "starempty";
 					}
 				}
 				else
 				{
-					gameObject.transform.localScale = Vector3.zero;
+					sprite.spriteName = "starempty";
 				}
+			}
+			else
+			{
+				cell.transform.localScale = Vector3.zero;
 			}
 		}
 	}
@@ -224,15 +209,14 @@ public class CalendarCellController : MonoBehaviour
 	/// </summary>
 	private int getDaysOfMonth(int year, int month)
 	{
-		System.DateTime dateTime = new System.DateTime(year, month, 1);
-		System.DateTime dateTime2 = dateTime.AddMonths(1);
-		int num = dateTime2.DayOfYear - dateTime.DayOfYear;
+		System.DateTime firstDay = new System.DateTime(year, month, 1);
+		System.DateTime nextMonth = firstDay.AddMonths(1);
+		int days = nextMonth.DayOfYear - firstDay.DayOfYear;
 		// In December the next month is in the next year, so the difference would be negative. 31
 		// is used instead.
-		bool flag = month == 12;
-		if (flag)
+		if (month == 12)
 		{
-			num = 31;
+			days = 31;
 		}
 		MonoBehaviour.print(string.Concat(new object[]
 		{
@@ -240,10 +224,10 @@ public class CalendarCellController : MonoBehaviour
 			"年",
 			month,
 			"月有",
-			num,
+			days,
 			"天"
 		}));
-		return num;
+		return days;
 	}
 
 	private void Update()
