@@ -34,8 +34,7 @@ public class IOSHandler : MonoBehaviour
 
 	private void oldUpdate()
 	{
-		bool isEditor = Application.isEditor;
-		if (isEditor)
+		if (Application.isEditor)
 		{
 			return;
 		}
@@ -60,106 +59,57 @@ public class IOSHandler : MonoBehaviour
 	private int getAreaId()
 	{
 		int result = -1;
-		bool flag = RabbitBrushController.CurrentIndex == 0;
-		if (flag)
+		if (RabbitBrushController.CurrentIndex == 0)
 		{
 			result = 0;
 		}
-		else
+		else if (RabbitBrushController.CurrentIndex == 1)
 		{
-			bool flag2 = RabbitBrushController.CurrentIndex == 1;
-			if (flag2)
-			{
-				result = 2;
-			}
-			else
-			{
-				bool flag3 = RabbitBrushController.CurrentIndex == 2;
-				if (flag3)
-				{
-					result = 4;
-				}
-				else
-				{
-					bool flag4 = RabbitBrushController.CurrentIndex == 3;
-					if (flag4)
-					{
-						result = 12;
-					}
-					else
-					{
-						bool flag5 = RabbitBrushController.CurrentIndex == 4;
-						if (flag5)
-						{
-							result = 6;
-						}
-						else
-						{
-							bool flag6 = RabbitBrushController.CurrentIndex == 5;
-							if (flag6)
-							{
-								result = 13;
-							}
-							else
-							{
-								bool flag7 = RabbitBrushController.CurrentIndex == 6;
-								if (flag7)
-								{
-									result = 7;
-								}
-								else
-								{
-									bool flag8 = RabbitBrushController.CurrentIndex == 7;
-									if (flag8)
-									{
-										result = 8;
-									}
-									else
-									{
-										bool flag9 = RabbitBrushController.CurrentIndex == 8;
-										if (flag9)
-										{
-											result = 9;
-										}
-										else
-										{
-											bool flag10 = RabbitBrushController.CurrentIndex == 9;
-											if (flag10)
-											{
-												result = 14;
-											}
-											else
-											{
-												bool flag11 = RabbitBrushController.CurrentIndex == 10;
-												if (flag11)
-												{
-													result = 10;
-												}
-												else
-												{
-													bool flag12 = RabbitBrushController.CurrentIndex == 11;
-													if (flag12)
-													{
-														result = 15;
-													}
-													else
-													{
-														bool flag13 = RabbitBrushController.CurrentIndex == 12;
-														if (flag13)
-														{
-															result = 11;
-														}
-													}
-												}
-											}
-										}
-									}
-								}
-							}
-						}
-					}
-				}
-			}
+			result = 2;
+		}
+		else if (RabbitBrushController.CurrentIndex == 2)
+		{
+			result = 4;
+		}
+		else if (RabbitBrushController.CurrentIndex == 3)
+		{
+			result = 12;
+		}
+		else if (RabbitBrushController.CurrentIndex == 4)
+		{
+			result = 6;
+		}
+		else if (RabbitBrushController.CurrentIndex == 5)
+		{
+			result = 13;
+		}
+		else if (RabbitBrushController.CurrentIndex == 6)
+		{
+			result = 7;
+		}
+		else if (RabbitBrushController.CurrentIndex == 7)
+		{
+			result = 8;
+		}
+		else if (RabbitBrushController.CurrentIndex == 8)
+		{
+			result = 9;
+		}
+		else if (RabbitBrushController.CurrentIndex == 9)
+		{
+			result = 14;
+		}
+		else if (RabbitBrushController.CurrentIndex == 10)
+		{
+			result = 10;
+		}
+		else if (RabbitBrushController.CurrentIndex == 11)
+		{
+			result = 15;
+		}
+		else if (RabbitBrushController.CurrentIndex == 12)
+		{
+			result = 11;
 		}
 		return result;
 	}
@@ -174,8 +124,7 @@ public class IOSHandler : MonoBehaviour
 	/// </summary>
 	public static void uploadData()
 	{
-		string[] array = new string[]
-		{
+		IOSSDK.CallUploadData(
 			Global.uname,
 			DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 			RabbitBrushController.brushtimesstr,
@@ -183,9 +132,7 @@ public class IOSHandler : MonoBehaviour
 			BoxMainUtil.ItemToString(),
 			GameMainUtil.totalGameTime + string.Empty,
 			"ios",
-			"info"
-		};
-		IOSSDK.CallUploadData(array[0], array[1], array[2], array[3], array[4], array[5], array[6], array[7]);
+			"info");
 	}
 
 	private void checkBlueTooth()

@@ -30,7 +30,7 @@ public class IOSSDK : MonoBehaviour
 	private static extern void iosMethodWithParameter(int type, int mode);
 
 	[DllImport("__Internal")]
-	private static extern void uploadData(string var1, string var2, string var3, string var4, string var5, string var6, string var7, string var8);
+	private static extern void uploadData(string userName, string dateOfCreation, string activities, string hour, string medal, string brushDuration, string deviceType, string debugInfo);
 
 	public static void CallIOSMethod_BluetoothInit()
 	{
@@ -78,10 +78,10 @@ public class IOSSDK : MonoBehaviour
 	/// The eight strings are passed through positionally, so their order must match the native
 	/// uploadData signature.
 	/// </summary>
-	public static void CallUploadData(string var1, string var2, string var3, string var4, string var5, string var6, string var7, string var8)
+	public static void CallUploadData(string userName, string dateOfCreation, string activities, string hour, string medal, string brushDuration, string deviceType, string debugInfo)
 	{
 		if (Application.platform != RuntimePlatform.OSXEditor) {
-			uploadData(var1, var2, var3, var4, var5, var6, var7, var8);
+			uploadData(userName, dateOfCreation, activities, hour, medal, brushDuration, deviceType, debugInfo);
 		}
 	}
 }
