@@ -60,23 +60,23 @@ public class AndroidShare
 
 
 	/// <summary>
-	/// _life picks the plugin method: 0 calls STBRegionDetect_qimeng, and 1 and 2 call
+	/// mode picks the plugin method: 0 calls STBRegionDetect_qimeng, and 1 and 2 call
 	/// STBRegionDetect. Any other value makes no call and returns 0.
 	/// </summary>
-	public int STBRegionDetect (int p_regionID, int _life)
+	public int STBRegionDetect (int p_regionID, int mode)
 	{
 
 		int result = 0;
 		
 		UnityEngine.Debug.LogError ("STBRegionDetect");
 
-		if (_life == 2) {
+		if (mode == 2) {
 			//前方执行 超简版(收集用户刷牙顺序) 已弃用
 			result = mAjc.CallStatic<int>("STBRegionDetect",p_regionID.ToString());
-		} else if (_life == 1) {
+		} else if (mode == 1) {
 			//前方执行 普通
 			result = mAjc.CallStatic<int>("STBRegionDetect",p_regionID.ToString());
-		} else if (_life == 0) {
+		} else if (mode == 0) {
 			//前方执行 启蒙
 			result = mAjc.CallStatic<int>("STBRegionDetect_qimeng",p_regionID.ToString());
 		}

@@ -18,8 +18,6 @@ public class AudioController : MonoBehaviour {
     AudioSource isplayingsource;
     
 	void Start () {
-
-		AudioSource audio = gameObject.GetComponent<AudioSource>();
 	}
 
 	void Update () {

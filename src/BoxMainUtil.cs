@@ -17,8 +17,6 @@ public class BoxMainUtil : MonoBehaviour {
 
 	public static AudioController audioController;
 
-	private static System.Collections.Generic.Dictionary<string, int> bw;
-
 	public static int toRandom = 0;
 	
 	//when game is playing
@@ -39,9 +37,6 @@ public class BoxMainUtil : MonoBehaviour {
 		Vector3 ps = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 		borderX = ps.x;
 		borderY = ps.y;
-		// rate and rate2 are computed here but never read.
-		double rate = float.Parse(615+string.Empty) / float.Parse(1024+string.Empty);
-		double rate2 = float.Parse(Screen.height + string.Empty) / float.Parse(Screen.width+string.Empty);
 		
 		audioController = GameObject.Find ("music").GetComponent<AudioController> ();
 	}
@@ -193,7 +188,7 @@ public class BoxMainUtil : MonoBehaviour {
 		// Local progress is loaded before comparing, so the merge works against what is on disk.
 		ReadSetting ();
 		int mergeBoxNum = int.Parse (serverStr.Split (char.Parse (":")) [0]);
-		string mergeBoxItems = serverStr.Split (char.Parse (":")) [1].ToString ();
+		string mergeBoxItems = serverStr.Split (char.Parse (":")) [1];
 		// The higher book number wins: a server copy that is behind is ignored, one that is ahead
 		// replaces all items, and equal books are OR-ed slot by slot.
 		if (boxNum > mergeBoxNum){

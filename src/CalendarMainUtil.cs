@@ -17,8 +17,6 @@ public class CalendarMainUtil : MonoBehaviour {
 
 	public static AudioController audioController;
 
-	private static System.Collections.Generic.Dictionary<string, int> bx;
-	
 	public static System.Collections.Hashtable recordMap = new System.Collections.Hashtable();
 	
 	void Awake () {
@@ -34,8 +32,6 @@ public class CalendarMainUtil : MonoBehaviour {
 		Vector3 ps = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 		borderX = ps.x;
 		borderY = ps.y;
-		double rate = float.Parse(615+string.Empty) / float.Parse(1024+string.Empty);
-		double rate2 = float.Parse(Screen.height + string.Empty) / float.Parse(Screen.width+string.Empty);
 
 		audioController = GameObject.Find ("music").GetComponent<AudioController> ();
 		ReadSetting ();
@@ -86,7 +82,7 @@ public class CalendarMainUtil : MonoBehaviour {
 						// "2024-03-07=2;2024-03-08=1".
 						string[] cols2 = lastStr.Split(char.Parse(";"));
 						for(int i = 0; i < cols2.Length; i ++){
-							string[] cols3 = cols2[i].ToString().Split(char.Parse("="));
+							string[] cols3 = cols2[i].Split(char.Parse("="));
 							// An entry with no "=", such as the one an empty record map writes,
 							// is skipped.
 							if (cols3.Length < 2) {

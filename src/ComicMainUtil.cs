@@ -36,10 +36,6 @@ public class ComicMainUtil : MonoBehaviour {
         borderX = borderpoint.x;
         borderY = borderpoint.y;
 
-        // scaleRatio and heightWidthRatio are computed but not read here.
-        double scaleRatio = float.Parse(615 + string.Empty) / float.Parse(1024 + string.Empty);
-        double heightWidthRatio = float.Parse(Screen.height + string.Empty) / float.Parse(Screen.width + string.Empty);
-
         GameObject bookInterface = GameObject.Find("BookInterface");
         bookInterfaceTween = bookInterface.GetComponent("TweenPosition") as UITweener;
 
@@ -74,7 +70,7 @@ public class ComicMainUtil : MonoBehaviour {
         {
             string text;
             ArrayList filelist = new ArrayList();
-            while ((text = (string)reader.ReadLine()) != null)
+            while ((text = reader.ReadLine()) != null)
             {
                 filelist.Add(text);
             }
@@ -103,10 +99,10 @@ public class ComicMainUtil : MonoBehaviour {
 
         for (int i = 0; i < bookNum; i++)
         {
-            GameObject theReadiedLock = GameObject.Find("BookCube" + (i + 1) + "/Lock");
-            if (theReadiedLock != null)
+            GameObject bookLock = GameObject.Find("BookCube" + (i + 1) + "/Lock");
+            if (bookLock != null)
             {
-                theReadiedLock.SetActive(false);
+                bookLock.SetActive(false);
             }
         }
     }
@@ -133,7 +129,7 @@ public class ComicMainUtil : MonoBehaviour {
         {
             string text;
             ArrayList filelist = new ArrayList();
-            while ((text = (string)reader.ReadLine()) != null)
+            while ((text = reader.ReadLine()) != null)
             {
                 filelist.Add(text);
             }

@@ -6,8 +6,7 @@ public class FailureController : MonoBehaviour
 
 	private void Start()
 	{
-		GameObject gameObject = GameObject.Find("HUD/Time");
-		this.timeHandler = gameObject.GetComponent<TimeHandler>();
+		this.timeHandler = GameObject.Find("HUD/Time").GetComponent<TimeHandler>();
 	}
 
 	private void Update()

@@ -20,23 +20,21 @@ public class Gun : MonoBehaviour
 
 	private void Update()
 	{
-		bool buttonDown = Input.GetButtonDown("Fire1");
-		if (buttonDown)
+		if (Input.GetButtonDown("Fire1"))
 		{
 			this.anim.SetTrigger("Shoot");
 			this.GetComponent<AudioSource>().Play();
-			bool facingRight = this.playerCtrl.facingRight;
 			// A left-facing rocket is turned 180° and given negative velocity, so it points and
 			// travels the same way. Both directions use speed.
-			if (facingRight)
+			if (this.playerCtrl.facingRight)
 			{
-				Rigidbody2D rigidbody2D = UnityEngine.Object.Instantiate(this.rocket, this.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f))) as Rigidbody2D;
-				rigidbody2D.velocity = new Vector2(this.speed, 0f);
+				Rigidbody2D rocketInstance = UnityEngine.Object.Instantiate(this.rocket, this.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f))) as Rigidbody2D;
+				rocketInstance.velocity = new Vector2(this.speed, 0f);
 			}
 			else
 			{
-				Rigidbody2D rigidbody2D2 = UnityEngine.Object.Instantiate(this.rocket, this.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 180f))) as Rigidbody2D;
-				rigidbody2D2.velocity = new Vector2(-this.speed, 0f);
+				Rigidbody2D rocketInstance = UnityEngine.Object.Instantiate(this.rocket, this.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 180f))) as Rigidbody2D;
+				rocketInstance.velocity = new Vector2(-this.speed, 0f);
 			}
 		}
 	}

@@ -7,7 +7,6 @@ public class IndexAudioController : MonoBehaviour {
 
 	// Use this for initmalization
 	void Start () {
-		AudioSource aud = this.gameObject.GetComponent<AudioSource>();
 	}
 
 	// Update is called once per frame

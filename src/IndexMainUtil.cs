@@ -38,8 +38,8 @@ public class IndexMainUtil : MonoBehaviour {
 
 		// This is the same IndexBg sprite as above and is assigned last, so the theme decides the
 		// final image.
-		UISprite ServiceImg = GameObject.Find ("IndexBg").GetComponent<UISprite>();
-		ServiceImg.spriteName = "bg_" + Global.utheme;
+		UISprite themeBg = GameObject.Find ("IndexBg").GetComponent<UISprite>();
+		themeBg.spriteName = "bg_" + Global.utheme;
 
 		GameObject configGameObject = GameObject.Find("ConfigInterface");
 		configInterfaceTween = configGameObject.GetComponent("TweenPosition") as UITweener;

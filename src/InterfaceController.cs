@@ -4,10 +4,6 @@ using System.Collections;
 public class InterfaceController : MonoBehaviour {
 	public TimeHandler timeHandler;
 
-	public InterfaceController ()
-	{
-	}
-
 	private void Start ()
     {
         // A TimeHandler assigned in the inspector takes priority; otherwise one is looked up on

@@ -66,9 +66,9 @@ public class OldMainUtil : MonoBehaviour
 				
 				print ("size--" + borderX + "--" + Screen.width);
 				
-				// flag is the 4:3 height/width ratio, 0.75. bili is the current screen's ratio,
+				// baseRatio is the 4:3 height/width ratio, 0.75. bili is the current screen's ratio,
 				// for example 1080/1920 = 0.5625.
-				double flag = float.Parse ((768 + "")) / float.Parse ((1024 + ""));
+				double baseRatio = float.Parse ((768 + "")) / float.Parse ((1024 + ""));
 				double bili = float.Parse ((Screen.height + "")) / float.Parse ((Screen.width + ""));
 				
 				GameObject castle = GameObject.Find ("castle");
@@ -78,7 +78,7 @@ public class OldMainUtil : MonoBehaviour
 				// On screens wider than 4:3 the size follows the ratio: 0.5625 * 1024 / 100 / 1.5
 				// = 3.84. Otherwise it stays 5.12, the castle moves to the left edge and bugs
 				// spawn at the right edge.
-				if (flag > bili) {
+				if (baseRatio > bili) {
 						Camera.main.orthographicSize = float.Parse ((bili + "")) * 1024 / 100 / 1.5f; 
 				} else {
 						Camera.main.orthographicSize = 5.12f;
@@ -184,7 +184,7 @@ public class OldMainUtil : MonoBehaviour
 										case "record":
 												string[] records = value.Split (char.Parse (";"));
 												for (int i=0; i<records.Length; i++) {
-														string[] recd = records [i].ToString ().Split (char.Parse ("="));
+														string[] recd = records [i].Split (char.Parse ("="));
 														if (recd.Length < 2) {
 																continue;
 														}
@@ -205,11 +205,11 @@ public class OldMainUtil : MonoBehaviour
 				}
 				//初始化界面
 				for (int i=0; i<bookNum; i++) {
-						GameObject book = GameObject.Find ("BookCube" + (i + 1) + "/Lock");
-						book.SetActive (false);
-						GameObject thein = GameObject.Find ("Book" + (i + 1));
-						BookManager pbmc = thein.GetComponent<BookManager> ();
-						pbmc.maxPage = bookPage;
+						GameObject bookLock = GameObject.Find ("BookCube" + (i + 1) + "/Lock");
+						bookLock.SetActive (false);
+						GameObject book = GameObject.Find ("Book" + (i + 1));
+						BookManager bookManager = book.GetComponent<BookManager> ();
+						bookManager.maxPage = bookPage;
 				}
 		}
 		

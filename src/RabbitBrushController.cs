@@ -54,9 +54,9 @@ public class RabbitBrushController : MonoBehaviour {
 		failure.SetActive (false);
 		// 136 is the sum of the default times (3×12 + 10×10), so extra total time is split over 13
 		// steps: 175 gives 39 / 13 = 3 more seconds each.
-		int isup = (GameMainUtil.totalGameTime - 136) / 13;
+		int extraTime = (GameMainUtil.totalGameTime - 136) / 13;
 		for(int i=0;i<times.Length;i++){
-			times[i]=times[i]+isup;
+			times[i]=times[i]+extraTime;
 			brushtimes[i]=times[i];
 		}
 		timeHandler = GameObject.Find ("Time").GetComponent<TimeHandler> ();
@@ -184,7 +184,7 @@ public class RabbitBrushController : MonoBehaviour {
 	/// </summary>
 	private void realStartBrush(int index){
 		Time.timeScale=1f;
-		GameMainUtil.GameState=1;
+		GameMainUtil.GameState=GameState.Playing;
 		if(GameMainUtil.mode==2 && index>0){
 			rabbitSmall();
 		}
@@ -317,7 +317,6 @@ public class RabbitBrushController : MonoBehaviour {
 		ht.Add("time",1);
 		iTween.ScaleTo(root,ht);
 
-		TweenPosition pos=root.GetComponent<TweenPosition>();
 		Hashtable ht2=new Hashtable();
 		ht2.Add("islocal",true);
 		ht2.Add("y",0);

@@ -5,7 +5,7 @@ public class Score : MonoBehaviour {
 	private PlayerControl playerControl;
 	private int previousScore;
 	void Awake() {
-		playerControl = (GameObject.FindGameObjectWithTag("Player") as GameObject).GetComponent("PlayerControl") as PlayerControl;
+		playerControl = GameObject.FindGameObjectWithTag("Player").GetComponent("PlayerControl") as PlayerControl;
 	}
 
 

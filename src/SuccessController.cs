@@ -12,8 +12,7 @@ public class SuccessController : MonoBehaviour {
 	public static GameObject currentBook;
 	// Use this for initialization
 	void Start () {
-		GameObject hud = GameObject.Find ("HUD/Time");
-		timeHandler = hud.GetComponent<TimeHandler>();
+		timeHandler = GameObject.Find ("HUD/Time").GetComponent<TimeHandler>();
 		bookPage = GameObject.Find ("SuccessInterface/BookPage");
 		book = GameObject.Find ("SuccessInterface/BtnBook");
 	}

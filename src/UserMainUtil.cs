@@ -11,8 +11,6 @@ public class UserMainUtil : MonoBehaviour
 	public static float baseWidth = 1920;
 	public static float baseHeight = 1080;
 	public static float GameScale = 1;
-	private static Dictionary<string,int> cd ;
-	private static Dictionary<string,int> ce ;
 	public static AudioController audioController;
 	public static ArrayList users;
 	void Awake() 
@@ -35,8 +33,6 @@ public class UserMainUtil : MonoBehaviour
 		Vector3 tempV3 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 		borderX = tempV3.x;
 		borderY = tempV3.y;
-		double toCalcX = float.Parse(615+string.Empty)/float.Parse(1024+string.Empty);
-		double toCalcY = float.Parse(Screen.height+string.Empty)/float.Parse(Screen.width+string.Empty);
 
 		// Needs a scene object named "music" that carries an AudioController, or this line throws.
 		audioController = GameObject.Find ("music").GetComponent<AudioController>();
@@ -91,20 +87,20 @@ public class UserMainUtil : MonoBehaviour
 						{}
 						else
 						{
-							string[] users1 = value.Split(char.Parse(";"));
-							for(int i=0;i<users1.Length;i++)
+							string[] entries = value.Split(char.Parse(";"));
+							for(int i=0;i<entries.Length;i++)
 							{
 								User tempUser = new User();
-								tempUser.uid  = users1[i].Split(char.Parse("="))[0];
-								string tempUser2 = users1[i].Split(char.Parse("="))[1];
+								tempUser.uid  = entries[i].Split(char.Parse("="))[0];
+								string details = entries[i].Split(char.Parse("="))[1];
 								
 								// Head and theme are optional, so "7=Ann" gives the name "Ann"
 								// with head and theme left unset.
-								tempUser.uname = tempUser2.Split(char.Parse(">"))[0];
-								if(tempUser2.Split(char.Parse(">")).Length>1)
-								{tempUser.uhead = tempUser2.Split(char.Parse(">"))[1];}
-								if(tempUser2.Split(char.Parse(">")).Length>2)
-								{tempUser.utheme = tempUser2.Split(char.Parse(">"))[2];}
+								tempUser.uname = details.Split(char.Parse(">"))[0];
+								if(details.Split(char.Parse(">")).Length>1)
+								{tempUser.uhead = details.Split(char.Parse(">"))[1];}
+								if(details.Split(char.Parse(">")).Length>2)
+								{tempUser.utheme = details.Split(char.Parse(">"))[2];}
 								users.Add(tempUser);
 							}
 						}
@@ -158,18 +154,18 @@ public class UserMainUtil : MonoBehaviour
 						{}
 						else
 						{
-							string[] users1 = value.Split(char.Parse(";"));
-							for(int i=0;i<users1.Length;i++)
+							string[] entries = value.Split(char.Parse(";"));
+							for(int i=0;i<entries.Length;i++)
 							{
 								User tempUser = new User();
-								tempUser.uid  = users1[i].Split(char.Parse("="))[0];
-								string tempUser2 = users1[i].Split(char.Parse("="))[1];
+								tempUser.uid  = entries[i].Split(char.Parse("="))[0];
+								string details = entries[i].Split(char.Parse("="))[1];
 								
-								tempUser.uname = tempUser2.Split(char.Parse(">"))[0];
-								if(tempUser2.Split(char.Parse(">")).Length>1)
-								{tempUser.uhead = tempUser2.Split(char.Parse(">"))[1];}
-								if(tempUser2.Split(char.Parse(">")).Length>2)
-								{tempUser.utheme = tempUser2.Split(char.Parse(">"))[2];}
+								tempUser.uname = details.Split(char.Parse(">"))[0];
+								if(details.Split(char.Parse(">")).Length>1)
+								{tempUser.uhead = details.Split(char.Parse(">"))[1];}
+								if(details.Split(char.Parse(">")).Length>2)
+								{tempUser.utheme = details.Split(char.Parse(">"))[2];}
 								if(tempUser.uid == uid)
 								{
 									UserHavSetting = tempUser;
