@@ -101,6 +101,7 @@ public class BugController : MonoBehaviour
 		hashtable.Add("easetype", iTween.EaseType.linear);
 		iTween.MoveTo(this.transform.gameObject, hashtable);
 	}
+
 	/// <summary>
 	/// Second step of the boss sound chain: sound 41 now, and the same no-op y tween calls
 	/// playBossSound2 3 seconds later.
